@@ -653,7 +653,7 @@ namespace VALRETEC
             return count;
         }
 
-        public static string VerifyString(this string value, string displayName, int maxBytes, bool isNotNull, int? minLength = null)
+        public static string VerifyString(this string value, string displayName, int maxBytes, bool isNotNull = false, int? minLength = null)
         {
             int len = value.ByteCount();
             if (isNotNull && len == 0)
@@ -670,7 +670,7 @@ namespace VALRETEC
             }
             return string.Empty;
         }
-        public static string GetErrors(params string[] errors)
+        public static string GetErrors(this string[] errors)
         {
             errors = errors.Where(e => !string.IsNullOrWhiteSpace(e)).ToArray();
             if (errors.Length != 0)

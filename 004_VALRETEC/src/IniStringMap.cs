@@ -25,7 +25,7 @@ namespace VALRETEC {
             get {
                 // Built on first access and then reused.
                 if (_countryMap == null) {
-                    _countryMap = new IniStringMap(@"D:\Web\Maps\CountryMap.ini");
+                    _countryMap = new IniStringMap(MapHelper.GetFile("CountryMap.ini"));
 
                 }
                 return _countryMap;

@@ -1,0 +1,8 @@
+namespace VALRETEC {
+    /// <summary>
+    /// Style of label text.
+    /// </summary>
+    public enum FontStyle {
+        Normal
+    }
+}
