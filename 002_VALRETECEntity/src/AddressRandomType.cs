@@ -8,6 +8,7 @@ namespace VALRETEC.Entity
         /// <summary>
         /// 美专退件地址。普通 Parcel。
         /// </summary>
-        AmericanSpecialNormalParcelReturnTo = 0
+        AmericanSpecialNormalParcelReturnTo = 0,
+        EUs = AmericanSpecialNormalParcelReturnTo, Us = AmericanSpecialNormalParcelReturnTo
     }
 }

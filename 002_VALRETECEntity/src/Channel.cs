@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using VALRETEC.Utilities.Model;
 using System.ComponentModel.DataAnnotations;
 
 namespace VALRETEC.Entity

@@ -76,6 +76,7 @@ namespace VALRETEC.Entity
         /// 加拿大专线。
         /// </summary>
         [Display(Name = "加拿大专线")]
-        CanadaLine = 22
+        CanadaLine = 22,
+        是否含偏远费_有偏远费_ = 23
     }
 }

@@ -7,7 +7,7 @@ namespace VALRETEC.Entity
         /// <summary>
         /// The result is empty unless both the value and the unit are present.
         /// </summary>
-        public static string GetDiscountStr(decimal? discount, BiDiscountUnit? discountUnit)
+        public static string GetDiscountStr(decimal? discount, BiDiscountUnit? discountUnit = BiDiscountUnit.Proportion)
         {
             if (discount.HasValue && discountUnit.HasValue)
             {

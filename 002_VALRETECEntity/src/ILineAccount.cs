@@ -1,8 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using VALRETEC.Utilities;
-using VALRETEC.Utilities.Security;
-using VALRETEC.Utilities.Logging;
-using VALRETEC.Utilities.Http;
 
 namespace VALRETEC.Entity
 {

@@ -1,7 +1,6 @@
 using System;
 
 using VALRETEC.Utilities;
-using VALRETEC.Utilities.Security;
 
 namespace VALRETEC.Entity
 {

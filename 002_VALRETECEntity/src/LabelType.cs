@@ -12,6 +12,7 @@ namespace VALRETEC.Entity
         /// <summary>图片标签</summary>
         Img = 1,
         /// <summary>PDf标签</summary>
-        Pdf = 2
+        Pdf = 2,
+        JPG = Img, PDF = Pdf
     }
 }

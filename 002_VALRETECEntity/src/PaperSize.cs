@@ -30,6 +30,8 @@ namespace VALRETEC.Entity
         /// 10x15纸张规格。
         /// </summary>
         [Display(Name = "10x15")]
-        L10x15 = 3
+        L10x15 = 3,
+        A5 = 4, A6 = 5, ARoll = 6, EMS = 7, FBA = 8,
+        PIC580x850 = 9, PIC284x420 = 10, PIC284x284 = 11, PIC400x600 = 12, None = Unknown
     }
 }

@@ -9,6 +9,7 @@ namespace VALRETEC.Entity {
         /// </summary>
         RefNum,
         Num,
-        LogisticsNo
+        LogisticsNo,
+        运单号 = Num, 物流单号 = LogisticsNo, 自定义单号 = RefNum
     }
 }

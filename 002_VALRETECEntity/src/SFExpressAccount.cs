@@ -1,7 +1,4 @@
 using VALRETEC.Utilities;
-using VALRETEC.Utilities.Http;
-using VALRETEC.Utilities.Logging;
-using VALRETEC.Utilities.Security;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 

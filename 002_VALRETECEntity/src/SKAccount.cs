@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using VALRETEC.Utilities;
-using VALRETEC.Utilities.Security;
-using VALRETEC.Utilities.Logging;
-using VALRETEC.Utilities.Http;
 
 namespace VALRETEC.Entity
 {

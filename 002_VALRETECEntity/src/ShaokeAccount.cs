@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
 using VALRETEC.Utilities;
-using VALRETEC.Utilities.Security;
 
 namespace VALRETEC.Entity
 {

@@ -53,7 +53,7 @@ namespace VALRETEC.Entity {
         [Display( Name = "跨境物流" )]
         CrossBorder = 16,
         /// <summary>
-        /// Values 1 to 40 run without gaps; 250 and 255 are set apart at the top of the byte range.
+        /// Values 1 to 44 run without gaps; 250 and 255 are set apart at the top of the byte range.
         /// </summary>
         [Display( Name = "ECPost" )]
         ECPost = 17,
@@ -103,6 +103,8 @@ namespace VALRETEC.Entity {
         WTOMS = 39,
         [Display( Name = "UU" )]
         UU = 40,
+        CorpBill = 41, Parcelforce = 42, UPS = 43, 英国专线 = 44,
+        CHINA_POST = ChinaPost, ILineTest = ILine, Tushipo = Tuship, 华磊ABX = HuaLei, 华磊Winit = HuaLei, 德国DHL = DHLParcel,
         /// <summary>
         /// 拦截类型，内部使用
         /// </summary>

@@ -33,6 +33,7 @@ namespace VALRETEC.Entity {
         /// 提交方式,直接提交到下家,打印中转面单
         /// </summary>
         [Display( Name = "直接提交到下家，打印中转面单" )]
-        DirectWithTempLabel = 4
+        DirectWithTempLabel = 4,
+        None = 5
     }
 }

@@ -1,0 +1,14 @@
+namespace VALRETEC.Entity
+{
+    /// <summary>
+    /// 物流轨迹
+    /// </summary>
+    public class LogisticsTrack
+    {
+        /// <summary>错误信息，成功时为空</summary>
+        public string msg { get; set; }
+
+        /// <summary>原渠道</summary>
+        public string oriChannel { get; set; }
+    }
+}
