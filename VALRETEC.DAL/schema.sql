@@ -242,3 +242,14 @@ CREATE TABLE BiPickerCommission (
     TotalQtd int,
     ModifyTime timestamp
 );
+
+-- Tracking events: ours under the order Id, the carrier's under its tracking number.
+CREATE TABLE TrackRecord (
+    ID serial PRIMARY KEY,
+    OrderNo text NOT NULL,
+    wpos smallint NOT NULL,
+    cdate text,
+    cplace text,
+    cinfo text
+);
+CREATE INDEX ON TrackRecord (OrderNo);

@@ -135,5 +135,18 @@ namespace VALRETEC.Tests
             Assert.Empty(PrintLabelDAL.Query(ThirdPartyAccountType.K5, number, day).LabelContents);
             Assert.Empty(PrintLabelDAL.Query(ThirdPartyAccountType.EUB, "X" + number, day).LabelContents);
         }
+
+        [Fact]
+        public void TrackAddsTheCarrierEventsOnlyForEndTrackChannels()
+        {
+            var id = "TR" + Run;
+            Sql("INSERT INTO Invoice (Id, Channel, TrackingNumber) VALUES (@p0, 'END', @p1)", id, "LN" + id);
+            Sql("INSERT INTO TrackRecord (OrderNo, wpos, cinfo) VALUES (@p0, 2, 'out'), (@p0, 1, 'in'), (@p1, 1, 'delivered')", id, "LN" + id);
+            Assert.Equal(new[] { "in", "out", "delivered" }, SuDiRecordDAL.QueryTrack(null, id, new[] { "END" }).tracks.Select(t => t.cinfo));
+            var own = SuDiRecordDAL.QueryTrack(null, id, new[] { "OTHER" });
+            Assert.Equal("END", own.oriChannel);
+            Assert.Equal(new[] { "in", "out" }, own.tracks.Select(t => t.cinfo));
+            Assert.Null(SuDiRecordDAL.QueryTrack(null, "X" + id, new[] { "END" }));
+        }
     }
 }

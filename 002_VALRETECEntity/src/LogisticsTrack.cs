@@ -10,5 +10,11 @@ namespace VALRETEC.Entity
 
         /// <summary>原渠道</summary>
         public string oriChannel { get; set; }
+
+        /// <summary>物流单号</summary>
+        public string mailNo { get; set; }
+
+        /// <summary>轨迹节点，按时间先后</summary>
+        public TrackInfo[] tracks { get; set; }
     }
 }

@@ -28,10 +28,22 @@ namespace VALRETEC.DAL
 
         /// <summary>
         /// 单号 <paramref name="mailNoId"/> 的轨迹（原渠道），未找到订单时为 null。
+        /// 本公司的节点记在订单号下；<paramref name="endTrackChannels"/> 中的渠道再接上承运商记在物流单号下的最后节点。
         /// </summary>
         public static LogisticsTrack QueryTrack(string mailNo, string mailNoId, string[] endTrackChannels)
         {
-            return DbHelper.Query<LogisticsTrack>("SELECT Channel AS oriChannel FROM Invoice WHERE Id = @p0", mailNoId).FirstOrDefault();
+            return DbHelper.Run(conn =>
+            {
+                var track = conn.Query<LogisticsTrack>("SELECT Channel AS oriChannel, TrackingNumber AS mailNo FROM Invoice WHERE Id = @p0", mailNoId).FirstOrDefault();
+                if (track == null)
+                    return null;
+                const string sql = "SELECT wpos, cdate, cplace, cinfo FROM TrackRecord WHERE OrderNo = @p0 ORDER BY wpos";
+                var tracks = conn.Query<TrackInfo>(sql, mailNoId);
+                if (!string.IsNullOrEmpty(track.mailNo) && endTrackChannels != null && endTrackChannels.Contains(track.oriChannel))
+                    tracks = tracks.Concat(conn.Query<TrackInfo>(sql, track.mailNo)).ToArray();
+                track.tracks = tracks;
+                return track;
+            });
         }
     }
 }
