@@ -8,7 +8,7 @@ using System.Xml.Linq;
 
 namespace VALRETEC {
     /// <summary>
-    /// Reads the map files of the map folder (setting <c>MapPath</c>, else the Maps folder of the application).
+    /// Reads the map files of the map folder (setting <c>MapPath</c>, relative to the application's folder; Maps when not set).
     /// An XML map holds <c>&lt;Map Key="..." Value="..."/&gt;</c> elements; keys match without regard to case.
     /// </summary>
     public static class MapHelper {
@@ -16,7 +16,7 @@ namespace VALRETEC {
             new ConcurrentDictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
 
         public static string MapPath {
-            get { return ConfigurationManager.AppSettings["MapPath"] ?? Path.Combine(GlobalHelper.RootPath, "Maps"); }
+            get { return Path.Combine(GlobalHelper.RootPath, ConfigurationManager.AppSettings["MapPath"] ?? "Maps"); }
         }
 
         public static string GetFile(string fileName) {
