@@ -57,6 +57,6 @@ namespace JSON.Logistics.Garmerex
         /// <summary>
         /// 临时使用，不允许公开
         /// </summary>
-        WarehouseTemp
+        WarehouseTemp, ECCOO = Normal
     }
 }

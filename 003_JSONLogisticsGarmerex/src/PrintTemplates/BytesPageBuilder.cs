@@ -26,15 +26,15 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
         /// Both arguments must be set. None would give no carrier to query and no paper bound to
         /// scale to.
         /// </summary>
-        public BytesPageBuilder(ThirdPartyAccountType type, PaperSize paperSize)
+        public BytesPageBuilder(ThirdPartyAccountType logisticsType, PaperSize paperSize)
         {
-            if (type == ThirdPartyAccountType.None)
-                throw new ArgumentOutOfRangeException("type");
+            if (logisticsType == ThirdPartyAccountType.None)
+                throw new ArgumentOutOfRangeException("logisticsType");
 
             if (paperSize == PaperSize.None)
                 throw new ArgumentOutOfRangeException("paperSize");
 
-            Type = type;
+            Type = logisticsType;
             PaperSize = paperSize;
         }
 
@@ -131,7 +131,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             List<PdfElement> pages = new List<PdfElement>();
             for (int index = 0; index < lable.LabelContents.Length; index++)
             {
-                List<AcroFields.FieldPosition> checkPositions;
+                List<(int page, Rectangle position)> checkPositions;
                 var imgs = CreateImage(writer, lable.LabelContents[index], out checkPositions);
 
                 Dictionary<int, Rectangle[]> posDict = MapHelper.GroupByDictionary(checkPositions, p => p.page, p => p.position);
@@ -280,10 +280,10 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
         /// <summary>
         /// 不要忘记调用Dispose
         /// </summary>
-        protected IList<Image> CreateImage(PdfWriter writer, PrintLabelContent labelContent, out List<AcroFields.FieldPosition> checkPositions)
+        protected IList<Image> CreateImage(PdfWriter writer, PrintLabelContent labelContent, out List<(int page, Rectangle position)> checkPositions)
         {
             List<Image> result = new List<Image>();
-            checkPositions = new List<AcroFields.FieldPosition>();
+            checkPositions = new List<(int page, Rectangle position)>();
             PdfReader reader;
             switch (labelContent.Type)
             {
@@ -300,11 +300,10 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
                         if (reader.AcroFields.GetFieldType(fieldName) == AcroFields.FIELD_TYPE_CHECKBOX &&
                             0 == string.Compare(reader.AcroFields.GetField(fieldName), "On", true))
                         {
+                            // Five numbers per widget: page, llx, lly, urx, ury.
                             var catchPositions = reader.AcroFields.GetFieldPositions(fieldName);
-                            if (catchPositions != null && catchPositions.Count > 0)
-                            {
-                                checkPositions.AddRange(catchPositions);
-                            }
+                            for (int k = 0; catchPositions != null && k < catchPositions.Length; k += 5)
+                                checkPositions.Add(((int)catchPositions[k], new Rectangle(catchPositions[k + 1], catchPositions[k + 2], catchPositions[k + 3], catchPositions[k + 4])));
                         }
                     }
                     // PdfReader pages are numbered from 1 to NumberOfPages inclusive.

@@ -188,7 +188,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
                     builder = new HongKongPostNormalParcel();
                     break;
                 case "荷邮电池":
-                    builder = new HollandPostForBattery();
+                    builder = new HollandPostRegisteredParcel3();
                     break;
                 case "荷兰（小包）":
                     builder = new HollandPostRegisteredParcel4( false );

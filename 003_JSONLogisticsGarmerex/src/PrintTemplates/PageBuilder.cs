@@ -47,7 +47,8 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
     {
         Left,
         Center,
-        Reight
+        Reight,
+        LEFT = Left, CENTER = Center, ALIGN_CENTER = Center, Right = Reight, RIGHT = Reight, ALIGN_RIGHT = Reight
     }
 
     /// <summary>
@@ -61,6 +62,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
         Italic = 2,
         Underline = 4,
         Strikethru = 8,
+        NORMAL = Normal, Regular = Normal, BOLD = Bold
     }
 
     /// <summary>

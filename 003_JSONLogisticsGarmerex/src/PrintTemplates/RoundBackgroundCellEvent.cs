@@ -18,7 +18,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
                 position.Width - 3, position.Height - 3, 4);
             // All-zero CMYK is white, which covers the cell's borders and background inside the
             // box.
-            cb.SetCMYKColorFill(0, 0, 0, 0);
+            cb.SetCmykColorFill(0, 0, 0, 0);
             cb.Fill();
 
             cb.RestoreState();

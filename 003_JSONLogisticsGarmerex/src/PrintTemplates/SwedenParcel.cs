@@ -1,5 +1,4 @@
 using VALRETEC.Entity;
-using Eparcel.PrintUtility;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 

@@ -56,9 +56,9 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             table.AddCell(cell);
             //9
             cell = PdfHelper.CreateTableCell(Border.RightBottom, 4, 1);
-            cell.BackgroundColor = BaseColor.BLACK;
+            cell.BackgroundColor = BaseColor.Black;
             // The text is white on the cell's black fill, making a reversed "REGISTERED" band.
-            cell.AddElement(PdfHelper.GetOldParagraph("REGISTERED", PdfHelper.FontEn, 8, FontStyle.NORMAL, BaseColor.WHITE, TextAlignment.CENTER));
+            cell.AddElement(PdfHelper.GetOldParagraph("REGISTERED", PdfHelper.FontEn, 8, FontStyle.NORMAL, BaseColor.White, TextAlignment.CENTER));
             table.AddCell(cell);
             //10
             cell = PdfHelper.CreateTableCell(Border.LeftRightBottom, 1, 4);

@@ -25,7 +25,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             {
                 VerticalAlignment = PdfPCell.ALIGN_MIDDLE,
                 FixedHeight = 260f,
-                BorderColor = BaseColor.RED
+                BorderColor = BaseColor.Red
             };
             cell.AddElement(PdfHelper.GetOldParagraph(string.Join(System.Environment.NewLine, contents), PdfHelper.Font_ArialUnicodeMS, 16, TextAlignment.CENTER));
             table.AddCell(cell);

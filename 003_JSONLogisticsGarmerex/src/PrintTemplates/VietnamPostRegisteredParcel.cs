@@ -1,6 +1,5 @@
 using System;
 using VALRETEC.Entity;
-using Eparcel.PrintUtility;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 

@@ -1,0 +1,1 @@
+<%@ WebHandler Class="JSON.Logistics.Garmerex.GetLabel" %>
