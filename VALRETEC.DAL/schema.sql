@@ -142,9 +142,12 @@ CREATE TABLE ThirdPartyAccount (
     UpdateTime timestamp
 );
 
+-- ApiKey is what a customer's calls are verified by; IsEnabled false refuses the customer.
 CREATE TABLE Customer (
     CustomerID serial PRIMARY KEY,
-    CustomerName text
+    CustomerName text,
+    ApiKey text,
+    IsEnabled boolean
 );
 
 -- Billing source records. Timestamp numbers the rows in the order written (a changed row takes a new one),
@@ -253,3 +256,75 @@ CREATE TABLE TrackRecord (
     cinfo text
 );
 CREATE INDEX ON TrackRecord (OrderNo);
+
+-- Billing rules. A channel's setting, its discounts by destination and its freight formulas (weights in grams,
+-- prices in hundredths); the customers' own discounts. CountryCn lists destinations separated by commas.
+CREATE TABLE BiChannelSetting (
+    Channel text PRIMARY KEY,
+    FormulaMode int NOT NULL DEFAULT 0,
+    Discount numeric,
+    AddedValueA numeric, AddedValueB numeric, AddedValueC numeric, AddedValueD numeric, AddedValueE numeric
+);
+
+CREATE TABLE BiChannelDiscount (
+    DiscountID serial PRIMARY KEY,
+    Channel text NOT NULL,
+    CountryCn text NOT NULL,
+    Discount numeric,
+    AddedValueA numeric, AddedValueB numeric, AddedValueC numeric, AddedValueD numeric, AddedValueE numeric,
+    AddedModeA int NOT NULL DEFAULT 0, AddedModeB int NOT NULL DEFAULT 0, AddedModeC int NOT NULL DEFAULT 0,
+    AddedModeD int NOT NULL DEFAULT 0, AddedModeE int NOT NULL DEFAULT 0
+);
+
+CREATE TABLE BiFreightFormula (
+    ID bigserial PRIMARY KEY,
+    Channel text NOT NULL,
+    CountryCn text NOT NULL,
+    BWeight int NOT NULL,
+    EWeight int NOT NULL,
+    Weightper int NOT NULL DEFAULT 0,
+    Price int NOT NULL DEFAULT 0,
+    TopPrice int NOT NULL DEFAULT 0,
+    Type int NOT NULL DEFAULT 0,
+    RegisteredPrice int,
+    AddedValue int
+);
+
+CREATE TABLE BiCustomerDiscount (
+    DiscountID serial PRIMARY KEY,
+    Channel text NOT NULL,
+    CustomerID int NOT NULL,
+    BasicDiscount numeric NOT NULL DEFAULT 1,
+    BasicDiscountUnit int NOT NULL DEFAULT 0,
+    OtherDiscount numeric NOT NULL DEFAULT 1,
+    OtherDiscountUnit int NOT NULL DEFAULT 0,
+    AddedValueA numeric NOT NULL DEFAULT 0,
+    AddedModeA int NOT NULL DEFAULT 0,
+    MinWeight numeric,
+    MaxWeight numeric,
+    CountryCn text,
+    PriorityLevel int NOT NULL DEFAULT 0,
+    IsEffective boolean NOT NULL DEFAULT true,
+    EffectiveDate date NOT NULL DEFAULT current_date
+);
+
+-- Order numbers recorded before an order is submitted, with the customer's order ID.
+CREATE TABLE InvoiceNo (
+    Id text PRIMARY KEY,
+    OrderId text,
+    CreateTime timestamp NOT NULL DEFAULT now()
+);
+
+-- External order APIs: a row whose api_code is a channel and whose api_status is 1 takes that channel's orders.
+CREATE TABLE Config_ThirdApi (
+    Id serial PRIMARY KEY,
+    api_code text NOT NULL,
+    api_name text,
+    api_url text NOT NULL,
+    api_key text,
+    api_secret text,
+    other_json text,
+    api_status smallint NOT NULL DEFAULT 0,
+    create_time timestamp NOT NULL DEFAULT now(),
+    update_time timestamp NOT NULL DEFAULT now()
+);

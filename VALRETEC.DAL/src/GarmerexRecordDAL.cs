@@ -70,5 +70,13 @@ namespace VALRETEC.DAL
         {
             return DbHelper.Query<Customer>("SELECT * FROM Customer WHERE CustomerName = @p0 LIMIT 1", customerName).FirstOrDefault();
         }
+
+        /// <summary>
+        /// 按ID查询客户，未找到时为 null。
+        /// </summary>
+        public static Customer QueryCustomer(int customerID)
+        {
+            return DbHelper.Query<Customer>("SELECT * FROM Customer WHERE CustomerID = @p0", customerID).FirstOrDefault();
+        }
     }
 }

@@ -58,10 +58,10 @@ namespace VALRETEC.BLL.Excel
                     break;
                 case ExcelColumnType.Image:
                     // Pictures come only from URLs that LoadImages has put into the same
-                    // pictureMap. Other URLs get no picture.
+                    // pictureMap and downloaded. Other URLs get no picture.
                     var url = _getValue(data) as string;
                     int pictureIndex;
-                    if (!string.IsNullOrWhiteSpace(url) && pictureMap.TryGetValue(url, out pictureIndex))
+                    if (!string.IsNullOrWhiteSpace(url) && pictureMap.TryGetValue(url, out pictureIndex) && pictureIndex >= 0)
                     {
                         var patriarch = cell.Sheet.CreateDrawingPatriarch();
                         // The anchor covers exactly this cell, up to the next column and row.
@@ -102,9 +102,9 @@ namespace VALRETEC.BLL.Excel
                 if (!string.IsNullOrWhiteSpace(v) && !urls.Contains(v))
                 {
                     urls.Add(v);
-                    // 1 is a placeholder that a successful download replaces with the workbook
+                    // -1 is a placeholder that a successful download replaces with the workbook
                     // picture index.
-                    pictureMap.Add(v, 1);
+                    pictureMap.Add(v, -1);
                 }
             }
 
