@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Npgsql;
@@ -13,6 +14,11 @@ namespace VALRETEC.DAL
         const string PrintOrderColumns = "Id, CustomerID, CustomerOrderId, RefOrderID, OrderCode, Channel, SubChannel, TrackingNumber AS LogisticsNo, CreateTime, "
             + "Name AS RName, Street AS RStreet, City AS RCity, Province AS RProvince, Country AS RCountry, Postcode AS RPostcode, "
             + "Phone AS RPhone, Mobile AS RMobile, Email AS REmail, Sender, ExtDatas";
+
+        static readonly string[] InvoiceColumns = { "Id", "CustomerID", "CustomerOrderId", "RefOrderID", "Channel", "SubChannel", "Name", "Street", "City", "Province",
+            "Country", "Postcode", "Phone", "Mobile", "Email", "TaxID", "Source", "ExtID", "Length", "Width", "Height", "DeclareAmount", "DeclareWeight" };
+
+        static readonly string[] ProductColumns = { "Name", "GoodsCn", "GoodsEn", "HsCode", "Qtd", "Remark", "Sku", "SkuPriperties", "Unit", "UnitPrice", "TotalWeight", "Material", "Use" };
 
         /// <summary>
         /// 根据单号查询订单及其产品。
@@ -81,6 +87,30 @@ namespace VALRETEC.DAL
         }
 
         /// <summary>
+        /// 保存客户提交的订单及其产品和提交结果（物流单号、参考号、预报单编号、重量、发件人和附加数据），创建时间为保存时间。
+        /// </summary>
+        public static void Insert(Invoice invoice, ThirdPartyResult result)
+        {
+            DbHelper.Run(conn =>
+            {
+                conn.Execute("INSERT INTO Invoice (" + string.Join(", ", InvoiceColumns) + ", TrackingNumber, RefID, OrderCode, ActualWeight, Sender, ExtDatas) VALUES ("
+                    + Parameters(InvoiceColumns.Length + 6) + ")", Values(invoice, InvoiceColumns)
+                    .Concat(new object[] { result.TrackingNumber, result.RefID, result.OrderCode, result.ActualWeight, result.Sender, result.ExtDatas }).ToArray());
+                foreach (var p in invoice.Products ?? new InvoiceProduct[0])
+                    conn.Execute("INSERT INTO InvoiceProduct (InvoiceID, " + string.Join(", ", ProductColumns) + ") VALUES (" + Parameters(ProductColumns.Length + 1) + ")",
+                        new object[] { invoice.Id }.Concat(Values(p, ProductColumns)).ToArray());
+            });
+        }
+
+        /// <summary>
+        /// 记录提交前的单号及其客户订单号；单号已记录时改记新的客户订单号。
+        /// </summary>
+        public static void InsertNo(string id, string orderId)
+        {
+            DbHelper.Execute("INSERT INTO InvoiceNo (Id, OrderId) VALUES (@p0, @p1) ON CONFLICT (Id) DO UPDATE SET OrderId = EXCLUDED.OrderId", id, orderId);
+        }
+
+        /// <summary>
         /// 按物流单号 <paramref name="numbers"/> 或单号 <paramref name="ids"/> 查询打印用的订单，两者都可为 null。
         /// 每次都从数据库新建订单对象，所以 <paramref name="isClone"/> 不论真假，调用方修改结果都不影响其它查询。
         /// </summary>
@@ -114,6 +144,16 @@ namespace VALRETEC.DAL
         {
             DbHelper.Execute("UPDATE Invoice SET TrackingNumber = @p1, RefID = @p2, OrderCode = @p3, ActualWeight = @p4, Sender = @p5, ExtDatas = @p6 WHERE Id = @p0",
                 id, result.TrackingNumber, result.RefID, result.OrderCode, result.ActualWeight, result.Sender, result.ExtDatas);
+        }
+
+        static string Parameters(int count)
+        {
+            return string.Join(", ", Enumerable.Range(0, count).Select(i => "@p" + i));
+        }
+
+        static IEnumerable<object> Values<T>(T item, string[] columns)
+        {
+            return columns.Select(c => typeof(T).GetProperty(c).GetValue(item));
         }
 
         static ILookup<string, T> QueryProducts<T>(NpgsqlConnection conn, string columns, string[] ids)

@@ -19,5 +19,14 @@ namespace VALRETEC.DAL
                     + " WHERE AccountType = @p0 AND LabelNo = @p1 AND CreateTime >= @p2 ORDER BY CreateTime DESC, ID DESC LIMIT 1) ORDER BY ID", type, labelNo, createTime.Date)
             };
         }
+
+        /// <summary>
+        /// 保存一份标签，创建时间为保存时间。
+        /// </summary>
+        public static void Insert(ThirdPartyAccountType type, string labelNo, LabelType labelType, byte[] bytes)
+        {
+            DbHelper.Execute("WITH l AS (INSERT INTO PrintLabel (AccountType, LabelNo) VALUES (@p0, @p1) RETURNING ID) "
+                + "INSERT INTO PrintLabelContent (LabelID, Type, Bytes) SELECT ID, @p2, @p3 FROM l", type, labelNo, labelType, bytes);
+        }
     }
 }
