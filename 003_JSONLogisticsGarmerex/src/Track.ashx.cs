@@ -34,7 +34,7 @@ namespace JSON.Logistics.Garmerex
         public void ProcessRequest(HttpContext context)
         {
             var id = context.Request.QueryString["Id"];
-            var type = context.Request.QueryString["Type"].ToEnum<QueryNumType>();
+            var type = context.Request.QueryString["Type"].ToEnum<QueryNumType>().GetValueOrDefault();
             var track = TrackBLL.GetTrack(type, id, _endTrackChannels);
             context.Response.ContentType = "application/json";
             context.Response.Write(JsonConvert.SerializeObject(track, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore }));
