@@ -170,6 +170,10 @@ namespace JSON.Logistics.Garmerex
 
         private static InvoiceProduct[] GetInvoiceProducts(JArray jArray)
         {
+            if (jArray == null)
+            {
+                return null;
+            }
             InvoiceProduct[] arr = new InvoiceProduct[jArray.Count];
             for (int i = 0; i < jArray.Count; i++)
             {

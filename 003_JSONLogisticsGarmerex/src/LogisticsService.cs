@@ -115,7 +115,7 @@ namespace JSON.Logistics.Garmerex
         {
             try
             {
-                foreach (var product in order.Products)
+                foreach (var product in order.Products ?? new LogisticsProduct2[0])
                 {
                     product.UnitPrice = ConvertExt.ToDecimal2(product.UnitPrice.ToString("0.##"));
                 }
