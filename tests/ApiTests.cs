@@ -8,6 +8,7 @@ using VALRETEC.API;
 using VALRETEC.DAL;
 using VALRETEC.Entity;
 using Xunit;
+using static VALRETEC.Tests.TestDb;
 
 namespace VALRETEC.Tests
 {
@@ -18,18 +19,6 @@ namespace VALRETEC.Tests
     public class ApiTests
     {
         const string Stub = "http://127.0.0.1:58080/", Key = "valretec-carrier-key";
-
-        static object Sql(string sql, params object[] args)
-        {
-            using (var conn = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["VALRETEC"].ConnectionString))
-            using (var cmd = new NpgsqlCommand(sql, conn))
-            {
-                conn.Open();
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("p" + i, args[i] ?? DBNull.Value);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         static string NewId(string prefix)
         {

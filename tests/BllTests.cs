@@ -10,6 +10,7 @@ using VALRETEC.BLL.Excel;
 using VALRETEC.DAL;
 using VALRETEC.Entity;
 using Xunit;
+using static VALRETEC.Tests.TestDb;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -30,31 +31,6 @@ namespace VALRETEC.Tests
             public DateTime? EndDate { get; set; }
             public int? CustomerID { get; set; }
             public string[] Channels { get; set; }
-        }
-
-        static object[][] Rows(string sql, params object[] args)
-        {
-            using (var conn = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["VALRETEC"].ConnectionString))
-            using (var cmd = new NpgsqlCommand(sql, conn))
-            {
-                conn.Open();
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("p" + i, args[i] ?? DBNull.Value);
-                var rows = new List<object[]>();
-                using (var reader = cmd.ExecuteReader())
-                    while (reader.Read())
-                    {
-                        var row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        rows.Add(row);
-                    }
-                return rows.ToArray();
-            }
-        }
-
-        static object Sql(string sql, params object[] args)
-        {
-            return Rows(sql, args).FirstOrDefault()?[0];
         }
 
         static int Customer(string name = null)

@@ -7,6 +7,7 @@ using Npgsql;
 using VALRETEC.DAL;
 using VALRETEC.Entity;
 using Xunit;
+using static VALRETEC.Tests.TestDb;
 
 namespace VALRETEC.Tests
 {
@@ -16,18 +17,6 @@ namespace VALRETEC.Tests
     public class DalTests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
-
-        static object Sql(string sql, params object[] args)
-        {
-            using (var conn = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["VALRETEC"].ConnectionString))
-            using (var cmd = new NpgsqlCommand(sql, conn))
-            {
-                conn.Open();
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("p" + i, args[i] ?? DBNull.Value);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         static int Account(string channel, bool enabled, int priority, string countries = null, string labelType = null)
         {

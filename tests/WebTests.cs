@@ -11,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using Npgsql;
 using VALRETEC.Entity;
 using Xunit;
+using static VALRETEC.Tests.TestDb;
 
 namespace VALRETEC.Tests
 {
@@ -22,18 +23,6 @@ namespace VALRETEC.Tests
     {
         const string Web = "http://127.0.0.1:58000/", Stub = "http://127.0.0.1:58080/", Key = "valretec-carrier-key",
             Entity = "http://schemas.datacontract.org/2004/07/JSON.Logistics.Garmerex.Entity";
-
-        static object Sql(string sql, params object[] args)
-        {
-            using (var conn = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["VALRETEC"].ConnectionString))
-            using (var cmd = new NpgsqlCommand(sql, conn))
-            {
-                conn.Open();
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("p" + i, args[i] ?? DBNull.Value);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         static string NewId(string prefix)
         {

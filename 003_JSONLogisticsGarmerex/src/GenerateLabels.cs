@@ -88,7 +88,6 @@ namespace JSON.Logistics.Garmerex
                     context.Response.ContentType = "application/pdf";
                     context.Response.AddHeader("Content-Disposition", "inline; filename=\"" + HttpUtility.UrlEncode(string.Format("示例物流({1})_{0:yyyyMMddHHmmss}.pdf", DateTime.Now, type)) + "\";");
                     context.Response.BinaryWrite(bytes);
-                    context.Response.End();
                     return;
                 }
                 catch (InvalidTrackingNumberException ex)

@@ -57,14 +57,16 @@ namespace JSON.Logistics.Garmerex
         }
 
         /// <summary>
-        /// A label table is drawn at the width of the page, so that it can be shrunk onto one page.
+        /// A label table is drawn at the width of the page, so that it can be shrunk onto one page. It is
+        /// drawn once to measure its height, which row-spanned cells can make differ from TotalHeight.
         /// </summary>
         static Image ToImage(PdfWriter writer, PdfPTable table, float width)
         {
             table.TotalWidth = width;
             table.LockedWidth = true;
-            PdfTemplate template = writer.DirectContent.CreateTemplate(width, table.TotalHeight);
-            table.WriteSelectedRows(0, -1, 0, table.TotalHeight, template);
+            float height = table.TotalHeight - table.WriteSelectedRows(0, -1, 0, table.TotalHeight, writer.DirectContent.CreateTemplate(width, table.TotalHeight));
+            PdfTemplate template = writer.DirectContent.CreateTemplate(width, height);
+            table.WriteSelectedRows(0, -1, 0, height, template);
             return Image.GetInstance(template);
         }
 
