@@ -1,9 +1,7 @@
 using System;
-using System.Configuration;
 using System.Linq;
 using System.Text;
 using iTextSharp.text.pdf;
-using Npgsql;
 using VALRETEC.API;
 using VALRETEC.DAL;
 using VALRETEC.Entity;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
-using Npgsql;
 using NPOI.XSSF.UserModel;
 using VALRETEC.BLL;
 using VALRETEC.BLL.Excel;

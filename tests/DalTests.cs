@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Configuration;
 using System.Linq;
-using Npgsql;
 using VALRETEC.DAL;
 using VALRETEC.Entity;
 using Xunit;

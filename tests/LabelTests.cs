@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -9,7 +8,6 @@ using iTextSharp.text.pdf;
 using JSON.Logistics.Garmerex;
 using JSON.Logistics.Garmerex.Entity;
 using JSON.Logistics.Garmerex.PrintTemplates;
-using Npgsql;
 using VALRETEC.API;
 using VALRETEC.DAL;
 using VALRETEC.Entity;
