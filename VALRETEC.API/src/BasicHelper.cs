@@ -15,19 +15,20 @@ namespace VALRETEC.API
     /// 回答 <c>{"Code":200,"TrackingNumber":...,"OrderCode":...}</c>，Code 为 401 表示拒绝授权；
     /// 标签 PDF 从 label?key=密钥&amp;no=物流单号 取回，HTTP 401 表示拒绝授权。
     /// </summary>
-    public abstract class BasicHelper
+    public class BasicHelper
     {
-        protected BasicHelper(ThirdPartyAccountType type)
-        {
-            Type = type;
-        }
-
-        public ThirdPartyAccountType Type { get; }
-
         /// <summary>
         /// 从账号的类型视图读出服务地址、账号、密钥和结果的附加数据。
         /// </summary>
-        internal abstract CarrierAccount Read(ThirdPartyAccount account);
+        readonly Func<ThirdPartyAccount, CarrierAccount> _read;
+
+        BasicHelper(ThirdPartyAccountType type, Func<ThirdPartyAccount, CarrierAccount> read)
+        {
+            Type = type;
+            _read = read;
+        }
+
+        public ThirdPartyAccountType Type { get; }
 
         public static bool TryCreate(ThirdPartyAccountType type, out BasicHelper helper)
         {
@@ -38,7 +39,7 @@ namespace VALRETEC.API
 
         internal static BasicHelper Create<TAccount>(ThirdPartyAccountType type, Func<ThirdPartyAccount, TAccount> view, Func<TAccount, CarrierAccount> read)
         {
-            return new Helper(type, account => read(view(account)));
+            return new BasicHelper(type, account => read(view(account)));
         }
 
         /// <summary>
@@ -46,7 +47,7 @@ namespace VALRETEC.API
         /// </summary>
         internal ThirdPartyResult Submit(ThirdPartyAccount account, Invoice invoice)
         {
-            var carrier = Read(account);
+            var carrier = _read(account);
             var result = Post(carrier.ServiceUri.TrimEnd('/') + "/order", JsonConvert.SerializeObject(new { carrier.User, carrier.Key, Order = OrderData(invoice) }));
             result.ExtDatas[ExtDataNames.ThirdPartyAccountType] = Type.ToString();
             result.ExtDatas[ExtDataNames.SubmitWay] = account.SubmitWay.ToString();
@@ -67,7 +68,7 @@ namespace VALRETEC.API
             if (!BasicDAL.TryGetThirdPartyAccount(new ThirdPartyCondition(order.Channel, order.RCountry, order.RPostcode, order.DeclareWeight, order.CustomerID), out account)
                 || account.AccountType != Type)
                 return false;
-            Func<bool> get = () => GetLabel(Read(account), order.LogisticsNo, LabelNo(order.ID, order.LogisticsNo));
+            Func<bool> get = () => GetLabel(_read(account), order.LogisticsNo, LabelNo(order.ID, order.LogisticsNo));
             if (!isAsync)
                 return get();
             Task.Run(get);
@@ -113,21 +114,6 @@ namespace VALRETEC.API
             if (code != 200)
                 throw new ApiException((string)answer["Message"], code == 401 ? ErrorType.Unlicensed : ErrorType.None);
             return answer.ToObject<ThirdPartyResult>();
-        }
-
-        sealed class Helper : BasicHelper
-        {
-            readonly Func<ThirdPartyAccount, CarrierAccount> _read;
-
-            public Helper(ThirdPartyAccountType type, Func<ThirdPartyAccount, CarrierAccount> read) : base(type)
-            {
-                _read = read;
-            }
-
-            internal override CarrierAccount Read(ThirdPartyAccount account)
-            {
-                return _read(account);
-            }
         }
     }
 

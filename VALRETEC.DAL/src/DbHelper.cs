@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
 using Npgsql;
@@ -104,6 +105,22 @@ namespace VALRETEC.DAL
                 }
             }
             return item;
+        }
+
+        /// <summary>
+        /// 参数名列表 "@p0, @p1, …"，共 <paramref name="count"/> 个。
+        /// </summary>
+        public static string Parameters(int count)
+        {
+            return string.Join(", ", Enumerable.Range(0, count).Select(i => "@p" + i));
+        }
+
+        /// <summary>
+        /// 对象中与各列同名的属性值，依次作为参数。
+        /// </summary>
+        public static IEnumerable<object> Values<T>(T item, string[] columns)
+        {
+            return columns.Select(c => typeof(T).GetProperty(c).GetValue(item));
         }
 
         static object ToType(object value, Type type)

@@ -94,11 +94,11 @@ namespace VALRETEC.DAL
             DbHelper.Run(conn =>
             {
                 conn.Execute("INSERT INTO Invoice (" + string.Join(", ", InvoiceColumns) + ", TrackingNumber, RefID, OrderCode, ActualWeight, Sender, ExtDatas) VALUES ("
-                    + Parameters(InvoiceColumns.Length + 6) + ")", Values(invoice, InvoiceColumns)
+                    + DbHelper.Parameters(InvoiceColumns.Length + 6) + ")", DbHelper.Values(invoice, InvoiceColumns)
                     .Concat(new object[] { result.TrackingNumber, result.RefID, result.OrderCode, result.ActualWeight, result.Sender, result.ExtDatas }).ToArray());
                 foreach (var p in invoice.Products ?? new InvoiceProduct[0])
-                    conn.Execute("INSERT INTO InvoiceProduct (InvoiceID, " + string.Join(", ", ProductColumns) + ") VALUES (" + Parameters(ProductColumns.Length + 1) + ")",
-                        new object[] { invoice.Id }.Concat(Values(p, ProductColumns)).ToArray());
+                    conn.Execute("INSERT INTO InvoiceProduct (InvoiceID, " + string.Join(", ", ProductColumns) + ") VALUES (" + DbHelper.Parameters(ProductColumns.Length + 1) + ")",
+                        new object[] { invoice.Id }.Concat(DbHelper.Values(p, ProductColumns)).ToArray());
             });
         }
 
@@ -144,16 +144,6 @@ namespace VALRETEC.DAL
         {
             DbHelper.Execute("UPDATE Invoice SET TrackingNumber = @p1, RefID = @p2, OrderCode = @p3, ActualWeight = @p4, Sender = @p5, ExtDatas = @p6 WHERE Id = @p0",
                 id, result.TrackingNumber, result.RefID, result.OrderCode, result.ActualWeight, result.Sender, result.ExtDatas);
-        }
-
-        static string Parameters(int count)
-        {
-            return string.Join(", ", Enumerable.Range(0, count).Select(i => "@p" + i));
-        }
-
-        static IEnumerable<object> Values<T>(T item, string[] columns)
-        {
-            return columns.Select(c => typeof(T).GetProperty(c).GetValue(item));
         }
 
         static ILookup<string, T> QueryProducts<T>(NpgsqlConnection conn, string columns, string[] ids)

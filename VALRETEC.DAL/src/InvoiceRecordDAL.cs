@@ -16,7 +16,7 @@ namespace VALRETEC.DAL
         };
 
         static readonly string Upsert = "INSERT INTO BiInvoiceRecord (" + string.Join(", ", Columns) + ") VALUES ("
-            + string.Join(", ", Columns.Select((c, i) => "@p" + i)) + ") ON CONFLICT (RecordID) DO UPDATE SET "
+            + DbHelper.Parameters(Columns.Length) + ") ON CONFLICT (RecordID) DO UPDATE SET "
             + string.Join(", ", Columns.Skip(1).Select(c => c + " = EXCLUDED." + c));
 
         public static void Delete(ISearchCondition condition)
@@ -29,7 +29,7 @@ namespace VALRETEC.DAL
             DbHelper.Run(conn =>
             {
                 foreach (var record in records)
-                    conn.Execute(Upsert, Columns.Select(c => typeof(BiInvoiceRecord).GetProperty(c).GetValue(record)).ToArray());
+                    conn.Execute(Upsert, DbHelper.Values(record, Columns).ToArray());
             });
         }
 
