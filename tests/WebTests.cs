@@ -134,8 +134,12 @@ namespace VALRETEC.Tests
             var id = NewId("ID");
             Sql("INSERT INTO Invoice (Id, CustomerID, Channel, TrackingNumber, DeclareWeight, ExtDatas) VALUES (@p0, @p1, @p2, @p3, 1.5, @p4)",
                 id, customer.Id, customer.Channel, "LX" + id, "{\"PostAccountName\":\"Post\"}");
-            var info = Soap("GetLogisticsInfo", Credentials(customer.Id, customer.Key) + "<number>" + id + "</number>");
-            Assert.Equal(new[] { id, customer.Channel, "LX" + id, "1.5", "Post" }, new[] { "ID", "ShippingWay", "TrackingNumber", "Weight", "PostAccountName" }.Select(n => Value(info, n)));
+            // Repeated, because a request thread of the host may hold an ambient transaction that the connection must not join.
+            foreach (var info in Enumerable.Range(0, 20).Select(i => Soap("GetLogisticsInfo", Credentials(customer.Id, customer.Key) + "<number>" + id + "</number>")))
+            {
+                Assert.True(info.Name.LocalName != "Fault", info.Value);
+                Assert.Equal(new[] { id, customer.Channel, "LX" + id, "1.5", "Post" }, new[] { "ID", "ShippingWay", "TrackingNumber", "Weight", "PostAccountName" }.Select(n => Value(info, n)));
+            }
             Fault(Soap("GetLogisticsInfo", Credentials(customer.Id, customer.Key) + "<number></number>"));
             Fault(Soap("GetLogisticsInfo", Credentials(customer.Id, customer.Key) + "<number>NO" + id + "</number>"));
         }
@@ -193,8 +197,9 @@ namespace VALRETEC.Tests
             var result = DoWork("Test", "Submit", body);
             Assert.True((bool)result["IsSuccess"]);
             Assert.Matches("^VS[0-9]{9}CN$", (string)result["Result"]["TrackingNumber"]);
-            Assert.Equal(new[] { 100, 202, 201, 203 }, new[] { DoWork("Test", "Submit", body), DoWork("Test", "Submit", body, "wrong"),
-                DoWork("Other", "Submit", body), DoWork("Test", "Cancel", body) }.Select(r => (int)r["Result"]["ErrorCode"]));
+            Assert.Equal(new[] { "100 重复的单号", "202 无效的签名", "201 无效的AppId", "203 无效的方法" }, new[] { DoWork("Test", "Submit", body),
+                DoWork("Test", "Submit", body, "wrong"), DoWork("Other", "Submit", body), DoWork("Test", "Cancel", body) }
+                .Select(r => r["Result"]["ErrorCode"] + " " + r["Result"]["Message"]));
         }
 
         [Fact]

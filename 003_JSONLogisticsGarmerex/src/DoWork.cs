@@ -33,7 +33,7 @@ namespace JSON.Logistics.Garmerex
             }
             catch (Exception ex)
             {
-                result = new ResponseResult(new ApiErrorException(ErrorCode.UnknowError, ex.Message));
+                result = new ResponseResult(new ApiErrorException(ErrorCode.Unknown, ex.Message));
             }
             context.Response.ContentType = "application/json";
             context.Response.Write(JsonConvert.SerializeObject(result));
@@ -89,7 +89,7 @@ namespace JSON.Logistics.Garmerex
             }
             else
             {
-                throw new ApiErrorException(ErrorCode.VerifySignFail);
+                throw new ApiErrorException(ErrorCode.InvalidSign);
             }
         }
 
@@ -124,7 +124,7 @@ namespace JSON.Logistics.Garmerex
                 case "Query":
                     return new ResponseResult(new InternalService(appId).Query(Deserialize(datas)));
             }
-            throw new ApiErrorException(ErrorCode.NotSupported);
+            throw new ApiErrorException(ErrorCode.InvalidMethod);
         }
 
         private static Invoice Deserialize(string datas)

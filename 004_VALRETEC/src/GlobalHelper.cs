@@ -373,7 +373,7 @@ namespace VALRETEC
         }
 
         /// <summary>
-        /// 结合 Displayname属性 获取枚举成员的<see cref="DisplayAttribute.Description"/>描述信息
+        /// 结合 Displayname属性 获取枚举成员的<see cref="DisplayAttribute.Description"/>描述信息，没有时取<see cref="DescriptionAttribute"/>
         /// </summary>
         /// <param name="value">枚举成员</param>
         /// <returns></returns>
@@ -387,6 +387,8 @@ namespace VALRETEC
                 if (!string.IsNullOrWhiteSpace(attr.Description))
                     return attr.Description;
             }
+            if (TryGetCustomAttribute(type, memberName, out DescriptionAttribute description))
+                return description.Description;
 
             return memberName;
         }

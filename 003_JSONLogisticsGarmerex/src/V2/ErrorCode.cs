@@ -76,8 +76,7 @@ namespace JSON.Logistics.Garmerex.V2
         ChannelNotSupported = 254,
 
         [Description("系统异常")]
-        Unknown = 255,
-        OrderIdRepeat = Duplicate, OrderIdIsNull = InvalidInvoiceId, ChannelIsNull = InvalidInvoiceChannel, VerifySignFail = InvalidSign, NotSupported = InvalidMethod, ArgumentException = InvalidParameter, TrackingNumberIsNull = NotReturnTrackingNumber, ThirdPartyException = ThirdParty, SystemException = Unknown, OtherException = Unknown, UnknowError = Unknown
+        Unknown = 255
 
         #endregion
     }

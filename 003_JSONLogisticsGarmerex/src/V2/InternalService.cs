@@ -74,7 +74,7 @@ namespace JSON.Logistics.Garmerex.V2
             //检查ID是否重复
             if (InvoiceDAL.Exist(invoice.Id))
             {
-                throw new ApiErrorException(ErrorCode.OrderIdRepeat);
+                throw new ApiErrorException(ErrorCode.Duplicate);
             }
             try
             {
@@ -93,22 +93,22 @@ namespace JSON.Logistics.Garmerex.V2
                 }
                 else
                 {
-                    throw new ApiErrorException(ErrorCode.SystemException);
+                    throw new ApiErrorException(ErrorCode.Unknown);
                 }
             }
             catch (ApiException ex)
             {
-                throw new ApiErrorException(ErrorCode.ThirdPartyException, ex.Message);
+                throw new ApiErrorException(ErrorCode.ThirdParty, ex.Message);
             }
             catch (FaultException<FaultMessage> fex)
             {
                 if (fex.Detail.Type == FaultType.ThirdParty)
                 {
-                    throw new ApiErrorException(ErrorCode.ThirdPartyException, fex.Detail.Message);
+                    throw new ApiErrorException(ErrorCode.ThirdParty, fex.Detail.Message);
                 }
                 else
                 {
-                    throw new ApiErrorException(ErrorCode.OtherException, fex.Detail.Message);
+                    throw new ApiErrorException(ErrorCode.Unknown, fex.Detail.Message);
                 }
             }
         }
@@ -133,16 +133,16 @@ namespace JSON.Logistics.Garmerex.V2
         {
             if (invoice == null || string.IsNullOrWhiteSpace(invoice.Id))
             {
-                throw new ApiErrorException(ErrorCode.ArgumentException, Lang.OrderIdNotBeEmpty);
+                throw new ApiErrorException(ErrorCode.InvalidParameter, Lang.OrderIdNotBeEmpty);
             }
             var result = InvoiceDAL.QuerySubmitResult(invoice.Id);
             if (result == null)
             {
-                throw new ApiErrorException(ErrorCode.ArgumentException, Lang.OrderIdNotFound);
+                throw new ApiErrorException(ErrorCode.InvalidParameter, Lang.OrderIdNotFound);
             }
             if (string.IsNullOrWhiteSpace(result.TrackingNumber))
             {
-                throw new ApiErrorException(ErrorCode.TrackingNumberIsNull);
+                throw new ApiErrorException(ErrorCode.NotReturnTrackingNumber);
             }
             return new VALRETEC.Entity.InvoiceResult
             {
@@ -230,17 +230,17 @@ namespace JSON.Logistics.Garmerex.V2
             //检查单据是否为空
             if (invoice == null)
             {
-                throw new ApiErrorException(ErrorCode.ArgumentException, string.Format(Lang.InvalidParameter, "invoice"));
+                throw new ApiErrorException(ErrorCode.InvalidParameter, string.Format(Lang.InvalidParameter, "invoice"));
             }
             //检查订单ID是否为空
             if (string.IsNullOrWhiteSpace(invoice.Id))
             {
-                throw new ApiErrorException(ErrorCode.OrderIdIsNull);
+                throw new ApiErrorException(ErrorCode.InvalidInvoiceId);
             }
             //检查客户渠道
             if (string.IsNullOrWhiteSpace(invoice.Channel))
             {
-                throw new ApiErrorException(ErrorCode.ChannelIsNull);
+                throw new ApiErrorException(ErrorCode.InvalidInvoiceChannel);
             }
             channel = invoice.Channel.ToUpper();
             string xmlValue = MapHelper.GetXmlMapValue("Channels.xml", channel);
@@ -251,7 +251,7 @@ namespace JSON.Logistics.Garmerex.V2
             var msg = invoice.Error;
             if (!string.IsNullOrWhiteSpace(msg))
             {
-                throw new ApiErrorException(ErrorCode.ArgumentException, msg);
+                throw new ApiErrorException(ErrorCode.InvalidParameter, msg);
             }
         }
         #endregion
