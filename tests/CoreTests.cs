@@ -34,6 +34,23 @@ namespace VALRETEC.Tests
         }
     }
 
+    public class GlobalHelperTests
+    {
+        [Fact]
+        public void PaperSizeIsVerifiedInAnyCase()
+        {
+            Assert.True(GlobalHelper.VerifyPaperSize("10x10"));
+            Assert.True(GlobalHelper.VerifyPaperSize("a4"));
+            Assert.False(GlobalHelper.VerifyPaperSize("10x15"));
+        }
+
+        [Fact]
+        public void ARequestWithoutAnAnswerKeepsItsError()
+        {
+            Assert.Throws<System.Net.WebException>(() => WebUtility.UploadString("http://127.0.0.1:9/", "{}"));
+        }
+    }
+
     public class IniStringMapTests
     {
         [Fact]

@@ -24,7 +24,7 @@ namespace VALRETEC.Tests
         [Fact]
         public void CountriesAndPostcodesRestrictAndUsPostcodesUseFiveDigits()
         {
-            var account = new ThirdPartyAccount { Countries = "us，gb", Postcodes = "10001,A1" };
+            var account = new ThirdPartyAccount { Countries = "us，gb", Postcodes = "10001,a1" };
             Assert.True(account.IsMatch(Condition(1, " us ", "10001-1234")));
             Assert.False(account.IsMatch(Condition(1, "DE", "10001")));
             Assert.False(account.IsMatch(Condition(1, null, "10001")));
@@ -33,12 +33,13 @@ namespace VALRETEC.Tests
         }
 
         [Fact]
-        public void CustomerListDecidesAloneAndDimensionsAreSortedThenExclusive()
+        public void CustomerListAndDimensionsBothRestrictAndDimensionsAreSortedThenExclusive()
         {
             var listed = new ThirdPartyAccount { CustomerIDs = "5,7", Dimensions = "10*10*10" };
             var big = Condition(1, customerID: 7);
             big.Length = 50;
-            Assert.True(listed.IsMatch(big));
+            Assert.False(listed.IsMatch(big));
+            Assert.True(listed.IsMatch(Condition(1, customerID: 7)));
             Assert.False(listed.IsMatch(Condition(1, customerID: 6)));
 
             var sized = new ThirdPartyAccount { Dimensions = "60*40*30" };
@@ -49,6 +50,14 @@ namespace VALRETEC.Tests
             tooLong.Length = 10; tooLong.Width = 60; tooLong.Height = 5;
             Assert.False(sized.IsMatch(tooLong));
             Assert.Equal(60, tooLong.Length);
+        }
+
+        [Fact]
+        public void AccountViewsKeepEachFieldOnTheOwner()
+        {
+            var view = new QingChenAccount { SendPhone = "555-1234", SendCode = "C1", Dimensions = "60*40*30" };
+            Assert.Equal("555-1234", view.SendPhone);
+            Assert.Equal("60*40*30", view.Owner.Dimensions);
         }
 
         [Fact]

@@ -135,6 +135,15 @@ namespace VALRETEC.Tests
             Assert.Equal(new InvalidTrackingNumberException().Message, new StreamReader(response.GetResponseStream()).ReadToEnd());
         }
 
+        [Fact]
+        public void AChinaPostLaNumberToJordanGetsThePrimeLabel()
+        {
+            var order = new PrintOrder { Channel = "佛山小包", RCountry = "JO", LogisticsNo = "LA100000000CN" };
+            Assert.IsType<ChinaPostPrimeParcel>(Factory.CreateBuilder(order, LabelPrintMode.Normal));
+            order.RCountry = "US";
+            Assert.IsType<ChinaPostTrackParcel>(Factory.CreateBuilder(order, LabelPrintMode.Normal));
+        }
+
         /// <summary>
         /// One order per case; a builder of the stored carrier label finds one stored for it.
         /// </summary>

@@ -142,6 +142,8 @@ namespace VALRETEC.Tests
             }
             Fault(Soap("GetLogisticsInfo", Credentials(customer.Id, customer.Key) + "<number></number>"));
             Fault(Soap("GetLogisticsInfo", Credentials(customer.Id, customer.Key) + "<number>NO" + id + "</number>"));
+            var other = Seed();
+            Fault(Soap("GetLogisticsInfo", Credentials(other.Id, other.Key) + "<number>" + id + "</number>"));
         }
 
         [Fact]
@@ -169,8 +171,9 @@ namespace VALRETEC.Tests
             var first = Value(Soap("CreateOrder", Credentials(customer.Id, customer.Key) + Order(id, customer.Channel)), "TrackingNumber");
             var other = NewId("ID");
             Sql("INSERT INTO Invoice (Id, CustomerID, Channel) VALUES (@p0, @p1, @p2)", other, customer.Id, NewId("CH"));
-            Func<string, XElement> modify = order => Soap("ModifyOrder", Credentials(customer.Id, customer.Key)
+            Func<string, string, XElement> modifyAs = (key, order) => Soap("ModifyOrder", Credentials(customer.Id, key)
                 + "<order xmlns:a=\"" + Entity + "\"><a:Id>" + order + "</a:Id><a:TotalWeight>3</a:TotalWeight></order>");
+            Func<string, XElement> modify = order => modifyAs(customer.Key, order);
 
             var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_JSONLogisticsGarmerex/ModifyOrderWhiteList.json");
             var committed = File.ReadAllText(file);
@@ -182,6 +185,7 @@ namespace VALRETEC.Tests
                 Assert.NotEqual(first, Value(modify(id), "TrackingNumber"));
                 Assert.Equal("KCO", Sql("SELECT ExtDatas::json->>'ThirdPartyAccountType' FROM Invoice WHERE Id = @p0", id));
                 Assert.Equal("当前渠道不在白名单内", Fault(modify(other)));
+                Assert.Equal("Unlicensed", Value(modifyAs("wrong", id), "Type"));
             }
             finally
             {

@@ -97,9 +97,9 @@ namespace VALRETEC.BLL
             #endregion
 
             int maxRow = 1000; //每次最大数据量
-            // For 2500 records total is 2: batches are flushed at i = 1000 and i = 2000, labelled
-            // 1/2 and 2/2, and the last 500 are also labelled 2/2.
-            int total = records.Length / maxRow; //数据分批处理的总批次数
+            // For 2500 records total is 3: batches are flushed at i = 1000 and i = 2000, labelled
+            // 1/3 and 2/3, and the last 500 are labelled 3/3.
+            int total = (records.Length + maxRow - 1) / maxRow; //数据分批处理的总批次数
 
             for (int i = 0; i < records.Length; i++)
             {

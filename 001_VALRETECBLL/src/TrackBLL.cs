@@ -98,8 +98,6 @@ namespace VALRETEC.BLL
                 var channelsFileLastWriteTime = File.GetLastWriteTime(_trackChannelsFile);
                 if (_lastWriteTime != channelsFileLastWriteTime)
                 {
-                    _lastWriteTime = channelsFileLastWriteTime;
-
                     var list = new List<string>();
                     foreach (var line in File.ReadAllLines(_trackChannelsFile))
                     {
@@ -112,6 +110,7 @@ namespace VALRETEC.BLL
                         }
                     }
                     _channels = new SortedSet<string>(list);
+                    _lastWriteTime = channelsFileLastWriteTime;
                 }
             }
             return _channels != null && _channels.Contains((channel ?? "").ToUpper());

@@ -164,7 +164,17 @@ namespace VALRETEC.Entity
         /// 如下30～35，15～20，23～46
         /// </summary>
         [Display(Name = "筛选长宽高(cm)")]
-        public string Dimensions { get; set; }
+        public string Dimensions
+        {
+            get
+            {
+                return Owner.Dimensions;
+            }
+            set
+            {
+                Owner.Dimensions = value;
+            }
+        }
 
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace VALRETEC.Entity
             }
             if (owner.AccountType != ThirdPartyAccountType.GalsalinImport)
             {
-                throw new ArgumentNullException("AccountType");
+                throw new ArgumentOutOfRangeException("AccountType");
             }
         }
 

@@ -5,6 +5,9 @@ namespace VALRETEC.Entity
     /// </summary>
     public class InvoiceSubmitResult
     {
+        /// <summary>客户编号</summary>
+        public int CustomerID { get; set; }
+
         /// <summary>物流单号</summary>
         public string TrackingNumber { get; set; }
 

@@ -75,7 +75,6 @@ namespace VALRETEC.Entity
         [Display(Name = "发件人手机号")]
         public string SendPhone
         {
-            // Ext11 is also read and written by SendCode below.
             get { return Owner.Ext11; }
             set { Owner.Ext11 = value; }
         }
@@ -109,9 +108,8 @@ namespace VALRETEC.Entity
         [Display(Name = "发货地址CODE")]
         public string SendCode
         {
-            // Reads and writes the same Ext11 field as SendPhone.
-            get { return Owner.Ext11; }
-            set { Owner.Ext11 = value; }
+            get { return Owner.Ext12; }
+            set { Owner.Ext12 = value; }
         }
     }
 }

@@ -214,7 +214,7 @@ namespace VALRETEC.Entity
                     return;
                 }
                 // Countries are stored upper-cased so IsMatch can compare against an upper-cased
-                // destination; postcodes below keep their case.
+                // destination; so are postcodes below.
                 _countries = value.ToUpper().SplitToArray();
             }
         }
@@ -232,7 +232,7 @@ namespace VALRETEC.Entity
                     _postcodes = null;
                     return;
                 }
-                _postcodes = value.SplitToArray();
+                _postcodes = value.ToUpper().SplitToArray();
             }
         }
 
@@ -261,8 +261,8 @@ namespace VALRETEC.Entity
             get
             {
                 var text = "";
-                // Builds text such as "0 ≥ 包裹重量 ≤ 30"; a missing bound is simply left out.
-                if (MinWeight.HasValue) text += MinWeight + " ≥ ";
+                // Builds text such as "0 ≤ 包裹重量 ≤ 30"; a missing bound is simply left out.
+                if (MinWeight.HasValue) text += MinWeight + " ≤ ";
                 text += "包裹重量";
                 if (MaxWeight.HasValue) text += " ≤ " + MaxWeight;
                 return text;
@@ -308,15 +308,13 @@ namespace VALRETEC.Entity
             {
                 // 美国特殊规则。
                 if (postcode.Length > 5 && country == "US") postcode = postcode.Substring(0, 5);
-                // Postcodes are compared after upper-casing the condition, but the stored list
-                // keeps its original case, so a lower-case entry never matches.
                 if (!_postcodes.Contains(postcode)) return false;
             }
             if (_customerIDs?.Length > 0)
             {
-                // When a customer list is set, this returns at once and the dimension check below
-                // is skipped for that account.
-                return _customerIDs.Contains(condition.CustomerID);
+                // When a customer list is set, an unlisted customer fails; the dimension check below
+                // still applies to a listed one.
+                if (!_customerIDs.Contains(condition.CustomerID)) return false;
             }
             //是否符合要求的尺寸
             if (!string.IsNullOrWhiteSpace(Dimensions) && (condition.Length > 0 || condition.Width > 0 || condition.Height > 0))

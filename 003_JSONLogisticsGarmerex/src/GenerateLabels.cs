@@ -104,7 +104,7 @@ namespace JSON.Logistics.Garmerex
                 }
                 catch (Exception ex)
                 {
-                    msg = string.Format("其它未知异常({0})", ex.ToString());
+                    msg = string.Format("其它未知异常({0})", ex.Message);
                 }
             }
             else

@@ -44,7 +44,7 @@ namespace JSON.Logistics.Garmerex
             }
 
             var result = InvoiceDAL.QuerySubmitResult(cnum);
-            if (result == null)
+            if (result == null || result.CustomerID != clientId)
             {
                 throw GlobalHelper.CreateApiException(Lang.OrderIdNotFound);
             }
@@ -176,6 +176,7 @@ namespace JSON.Logistics.Garmerex
             try
             {
                 //1.校验客户
+                InvoiceHelper.GetAndVerifyAccount(clientId, clientAccount);
                 if (!ModifyOrderWhiteList.Current.MatchCustomerID(clientId))
                 {
                     throw Helper.CreateException("当前客户不在白名单内");

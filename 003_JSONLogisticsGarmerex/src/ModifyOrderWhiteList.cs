@@ -34,12 +34,12 @@ namespace JSON.Logistics.Garmerex
                     if (_current == null || lastWriteTime != _lastWriteTime)
                     {
                         _lastWriteTime = lastWriteTime;
-                        _current = JsonConvert.DeserializeObject<ModifyOrderWhiteList>(File.ReadAllText(file));
-                        if (_current.Channels != null)
+                        var current = JsonConvert.DeserializeObject<ModifyOrderWhiteList>(File.ReadAllText(file));
+                        if (current.Channels != null)
                         {
-                            _current.Channels = new SortedSet<string>(_current.Channels.Select(c => c?.ToUpper()));
+                            current.Channels = new SortedSet<string>(current.Channels.Select(c => c?.ToUpper()));
                         }
-                        return _current;
+                        return _current = current;
                     }
                     if (_current != null)
                     {

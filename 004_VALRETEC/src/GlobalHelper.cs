@@ -58,11 +58,11 @@ namespace VALRETEC
         private static readonly Random _random = new Random();
         internal static string GetRandomString(int length)
         {
-            return _random.Next((int)Math.Pow(10, length)).ToString("000");
+            return new string(Enumerable.Range(0, length).Select(i => codeChars[_random.Next(codeChars.Length)]).ToArray());
         }
         #endregion
         #region 验证纸张大小
-        private static readonly string[] PaperSize = { "A4", "10x10" };
+        private static readonly string[] PaperSize = { "A4", "10X10" };
         public static bool VerifyPaperSize(string size)
         {
             if (string.IsNullOrWhiteSpace(size))
@@ -257,9 +257,11 @@ namespace VALRETEC
 
         public static string MD5(string source)
         {
-            var md5 = new MD5CryptoServiceProvider();
-            byte[] buffer = md5.ComputeHash(Encoding.UTF8.GetBytes(source));
-            return ToString(buffer);
+            using (var md5 = new MD5CryptoServiceProvider())
+            {
+                byte[] buffer = md5.ComputeHash(Encoding.UTF8.GetBytes(source));
+                return ToString(buffer);
+            }
         }
         static string ToString(byte[] buffer)
         {
@@ -568,7 +570,7 @@ namespace VALRETEC
             string text = "";
             foreach (string item in words)
             {
-                if (text.Length + item.Length + 1 > maxLength)
+                if (text != "" && text.Length + item.Length + 1 > maxLength)
                 {
                     splitList.Add(text);
                     text = "";

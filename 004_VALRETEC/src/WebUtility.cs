@@ -54,7 +54,7 @@ namespace VALRETEC {
                     return WebUtility.GetResponseString(response);
                 }
             }
-            catch (WebException ex) {
+            catch (WebException ex) when (ex.Response != null) {
                 return GetResponseString(ex.Response);
             }
             

@@ -132,7 +132,7 @@ namespace VALRETEC.DAL
         /// </summary>
         public static InvoiceSubmitResult QuerySubmitResult(string id)
         {
-            return DbHelper.Query<InvoiceSubmitResult>("SELECT TrackingNumber, Channel AS ShippingWay, RefID, coalesce(ActualWeight, DeclareWeight) AS Weight, "
+            return DbHelper.Query<InvoiceSubmitResult>("SELECT CustomerID, TrackingNumber, Channel AS ShippingWay, RefID, coalesce(ActualWeight, DeclareWeight) AS Weight, "
                 + "ExtDatas::json->>'PostAccountAddress' AS PostAccountAddress, ExtDatas::json->>'PostAccountId' AS PostAccountId, "
                 + "ExtDatas::json->>'PostAccountName' AS PostAccountName, ExtDatas::json->>'PostReturnPostOffice' AS ReturnPostOffice FROM Invoice WHERE Id = @p0", id).FirstOrDefault();
         }

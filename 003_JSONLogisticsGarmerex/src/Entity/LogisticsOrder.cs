@@ -213,6 +213,8 @@ namespace JSON.Logistics.Garmerex.Entity
                     this["Mobile"],
                     this["Email"],
                     this["Remark"],
+                    this["TradeNameEn"],
+                    this["TradeNameCn"],
                     this["SkuCodes"],
                     this["Quantity"],
                     this["DeclareAmount"],
@@ -240,9 +242,9 @@ namespace JSON.Logistics.Garmerex.Entity
                     case "TrackingNumber":
                         return this.TrackingNumber.VerifyString("物流单号", 30);
                     case "Name":
-                        // A name made only of digits is rejected before the length check. The dot
-                        // in the pattern is unescaped, so "12a34" also counts as numeric.
-                        if (this.Name != null && Regex.IsMatch(this.Name.Trim(), @"^\d+(.\d+)?$"))
+                        // A name made only of digits, or a decimal number, is rejected before the
+                        // length check.
+                        if (this.Name != null && Regex.IsMatch(this.Name.Trim(), @"^\d+(\.\d+)?$"))
                         {
                             return "收件人不能为纯数字";
                         }

@@ -120,10 +120,8 @@ namespace JSON.Logistics.Garmerex.Entity
                         if (this.UnitPrice <= 0M) return "报关价必须大于零";
                         break;
                     case "HsCode":
-                        // An empty or null code is allowed. The pattern is not anchored, so any
-                        // string containing ten consecutive digits passes, for example
-                        // "AB1234567890".
-                        if (!string.IsNullOrEmpty(this.HsCode) && !Regex.IsMatch(this.HsCode, @"\d{10}"))
+                        // An empty or null code is allowed; otherwise it must be exactly ten digits.
+                        if (!string.IsNullOrEmpty(this.HsCode) && !Regex.IsMatch(this.HsCode, @"^\d{10}$"))
                             return "海关编码必须是10位数字";
                         break;
                 }

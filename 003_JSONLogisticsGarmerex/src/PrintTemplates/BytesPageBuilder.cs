@@ -293,6 +293,9 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
                 case LabelType.PDF:
                     //获取标签中省略号的位置
                     reader = new PdfReader(labelContent.Bytes);
+                    // The reader must stay open while the writer still uses its imported pages, so
+                    // it is released only in Dispose.
+                    _readerList.Add(reader);
                     foreach (string fieldName in reader.AcroFields.Fields.Keys)
                     {
                         // Only checkbox fields whose value is "On", compared case-insensitively,
@@ -311,9 +314,6 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
                     {
                         result.Add(Image.GetInstance(writer.GetImportedPage(reader, i)));
                     }
-                    // The reader must stay open while the writer still uses its imported pages, so
-                    // it is released only in Dispose.
-                    _readerList.Add(reader);
                     break;
                 default:
                     // Any label type other than JPG or PDF is rejected.

@@ -30,7 +30,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             //Small Packet BY AIR
             cell = PdfHelper.CreateTableCell(Border.TopBottom, 3, 1);
             cell.AddElement(
-                PdfHelper.GetOldParagraph("Small Packet\r\bBY AIR", 9,
+                PdfHelper.GetOldParagraph("Small Packet\r\nBY AIR", 9,
                     TextAlignment.Center)
                 );
             firstTable.AddCell(cell);
@@ -39,7 +39,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             cell = PdfHelper.CreateTableCell(Border.TopRightBottom, 1, 1);
             cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             cell.AddElement(
-                PdfHelper.GetOldParagraph(order.RCountry + "22 " + order.RCountryCn, PdfHelper.Font_ArialUnicodeMS, 9,
+                PdfHelper.GetOldParagraph(order.RCountry + " " + order.RCountryCn, PdfHelper.Font_ArialUnicodeMS, 9,
                     TextAlignment.Center)
                 );
             firstTable.AddCell(cell);

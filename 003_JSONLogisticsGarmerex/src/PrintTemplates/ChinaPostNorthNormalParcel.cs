@@ -28,8 +28,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             table.AddCell(cell);
             cell = PdfHelper.CreateTableCell(Border.TopRightBottom, 1);
             cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-            // The literal "22" is appended to the country code before the Chinese name.
-            cell.AddElement(PdfHelper.GetOldParagraph(order.RCountry + "22 " + order.RCountryCn, PdfHelper.Font_ArialUnicodeMS, 9, TextAlignment.Center));
+            cell.AddElement(PdfHelper.GetOldParagraph(order.RCountry + " " + order.RCountryCn, PdfHelper.Font_ArialUnicodeMS, 9, TextAlignment.Center));
             table.AddCell(cell);
             //发/收件人信息
             cell = PdfHelper.CreateTableCell(Border.LeftRightBottom, 2);

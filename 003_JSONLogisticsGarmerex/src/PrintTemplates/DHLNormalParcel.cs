@@ -137,7 +137,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             table.AddCell(cell);
             cell = PdfHelper.CreateTableCell(Border.RightBottom, 1, 1, -1);
             cell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
-            cell.AddElement(PdfHelper.GetOldParagraph("city of origin"));
+            cell.AddElement(PdfHelper.GetOldParagraph("country of origin"));
             table.AddCell(cell);
             cell = PdfHelper.CreateTableCell(Border.RightBottom, 1, 1, -1);
             cell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;

@@ -452,7 +452,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
 
         /// <summary>
         /// An explicit LogisticsBiz wins. Without one, the checks run in order: prime destination
-        /// country, then a tracked-number prefix, then a Jordan rule. Anything else gets a
+        /// country, then a Jordan rule, then a tracked-number prefix. Anything else gets a
         /// registered label.
         /// </summary>
         static IPageBuilder GenBuilderByChinaPost( PrintOrder order )
@@ -471,17 +471,16 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
 
             if (ChinaPostHelper.IsPrimeParcel( order.RCountry ))
                 return new ChinaPostPrimeParcel();
+            // An LA number to Jordan gets the prime label before the prefix test below.
+            if (order.RCountry == "JO")
+                if (order.LogisticsNo?.Length > 2
+                    && order.LogisticsNo.Substring( 0, 2 ) == "LA")
+                    return new ChinaPostPrimeParcel();
             // The length test guards against null and very short numbers; LF, LH and LA prefixes
             // give the tracked layout.
             if (order.LogisticsNo?.Length > 2
                 && System.Text.RegularExpressions.Regex.IsMatch( order.LogisticsNo, "^(LF|LH|LA)" ))
                 return new ChinaPostTrackParcel();
-            // This is never reached for an LA number, because the prefix test above already
-            // returns a tracked label for it.
-            if (order.RCountry == "JO")
-                if (order.LogisticsNo?.Length > 2
-                    && order.LogisticsNo.Substring( 0, 2 ) == "LA")
-                    return new ChinaPostPrimeParcel();
             return new ChinaPostRegisteredParcel();
         }
     }

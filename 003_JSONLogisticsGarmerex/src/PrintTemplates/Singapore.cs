@@ -175,18 +175,18 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             cell.AddElement(PdfHelper.CreateParagraph("Returned goods", 7f, FontStyle.Normal, "#000000", TextAlignment.Left));
             table.AddCell(cell);
 
+            // The "X" marks "Sale of goods" as the declared category on every label this template
+            // prints.
             cell = PdfHelper.CreateTableCell(Border.LeftRightBottom);
             cell.FixedHeight = 12f;
+            cell.AddElement(PdfHelper.CreateParagraph("X", 7f, FontStyle.Normal, "#000000", TextAlignment.Center));
+            cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
             table.AddCell(cell);
             cell = PdfHelper.CreateTableCell(Border.RightBottom);
             cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
             cell.AddElement(PdfHelper.CreateParagraph("Sale of goods", 7f, FontStyle.Normal, "#000000", TextAlignment.Left));
             table.AddCell(cell);
-            // The "X" marks "Sale of goods" as the declared category on every label this template
-            // prints.
             cell = PdfHelper.CreateTableCell(Border.RightBottom);
-            cell.AddElement(PdfHelper.CreateParagraph("X", 7f, FontStyle.Normal, "#000000", TextAlignment.Center));
-            cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
             table.AddCell(cell);
             cell = PdfHelper.CreateTableCell(Border.RightBottom, 4, 1);
             cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
@@ -452,12 +452,12 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             cell = PdfHelper.CreateTableCell(Border.RightBottom);
             cell.AddElement(PdfHelper.CreateParagraph("Total Weight (in kg)", 9f, FontStyle.Normal, "#000000", TextAlignment.Left));
             // The trailing spaces inset the right-aligned figure from the cell border, to line up
-            // with "USD    " in the next cell.
+            // with the value in the next cell.
             cell.AddElement(PdfHelper.CreateParagraph(order.DeclareWeight.ToString("0.###") + "    ", 9f, FontStyle.Normal, "#000000", TextAlignment.Right));
             table.AddCell(cell);
             cell = PdfHelper.CreateTableCell(Border.RightBottom);
             cell.AddElement(PdfHelper.CreateParagraph("Total Value", 9f, FontStyle.Normal, "#000000", TextAlignment.Left));
-            cell.AddElement(PdfHelper.CreateParagraph("USD    ", 9f, FontStyle.Normal, "#000000", TextAlignment.Right));
+            cell.AddElement(PdfHelper.CreateParagraph("USD " + order.DeclareValue.ToString("0.##") + "    ", 9f, FontStyle.Normal, "#000000", TextAlignment.Right));
             table.AddCell(cell);
             // The certification text and the signature row below it carry no shared bottom border
             // between them, so the two read as one boxed block.

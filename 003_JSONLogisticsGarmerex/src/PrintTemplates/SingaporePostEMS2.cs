@@ -226,7 +226,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             cb.SaveState();
             // Dash pattern: 4-point dashes and 2-point gaps, starting at phase 0. SaveState and
             // RestoreState keep the dash setting from leaking into later drawing.
-            cb.SetLineDash(0F, 4F, 2F);
+            cb.SetLineDash(4F, 2F, 0F);
             cb.MoveTo(position.Right, position.Top);
             cb.LineTo(position.Left, position.Top);
             cb.MoveTo(position.Right, position.Bottom);
