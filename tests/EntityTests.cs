@@ -24,7 +24,7 @@ namespace VALRETEC.Tests
         [Fact]
         public void CountriesAndPostcodesRestrictAndUsPostcodesUseFiveDigits()
         {
-            var account = new ThirdPartyAccount { Countries = "us，gb", Postcodes = "10001,a1" };
+            var account = new ThirdPartyAccount { Countries = "us，gb", Postcodes = "10001,A1" };
             Assert.True(account.IsMatch(Condition(1, " us ", "10001-1234")));
             Assert.False(account.IsMatch(Condition(1, "DE", "10001")));
             Assert.False(account.IsMatch(Condition(1, null, "10001")));

@@ -33,12 +33,12 @@ namespace JSON.Logistics.Garmerex
                     DateTime lastWriteTime = File.GetLastWriteTime(file);
                     if (_current == null || lastWriteTime != _lastWriteTime)
                     {
-                        _lastWriteTime = lastWriteTime;
                         var current = JsonConvert.DeserializeObject<ModifyOrderWhiteList>(File.ReadAllText(file));
                         if (current.Channels != null)
                         {
                             current.Channels = new SortedSet<string>(current.Channels.Select(c => c?.ToUpper()));
                         }
+                        _lastWriteTime = lastWriteTime;
                         return _current = current;
                     }
                     if (_current != null)
