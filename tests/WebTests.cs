@@ -175,7 +175,7 @@ namespace VALRETEC.Tests
                 + "<order xmlns:a=\"" + Entity + "\"><a:Id>" + order + "</a:Id><a:TotalWeight>3</a:TotalWeight></order>");
             Func<string, XElement> modify = order => modifyAs(customer.Key, order);
 
-            var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_JSONLogisticsGarmerex/ModifyOrderWhiteList.json");
+            var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../JSON.Logistics.Garmerex/ModifyOrderWhiteList.json");
             var committed = File.ReadAllText(file);
             Assert.Empty(JObject.Parse(committed)["CustomerIDs"]);
             Assert.Equal("当前客户不在白名单内", Fault(modify(id)));
