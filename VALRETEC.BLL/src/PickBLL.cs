@@ -24,11 +24,11 @@ namespace VALRETEC.BLL
             var toDate = startDate.AddMonths(1);
 
             Console.WriteLine("正在获取提成配置……");
-            var cs = new BiCommission(CommissionDAL.Query()); //获取提成配置
+            var commission = new BiCommission(CommissionDAL.Query()); //获取提成配置
 
             Console.WriteLine("正在获取" + yyyyMM.ToString("0000-00") + "的收货记录…");
-            var prs = PickRecordDAL.Query(startDate, toDate); //获取指定月份在途的收货记录
-            foreach (var item in prs)
+            var receipts = PickRecordDAL.Query(startDate, toDate); //获取指定月份在途的收货记录
+            foreach (var item in receipts)
             {
                 BiCustomerZone zone;
                 // Enum.TryParse also accepts numeric strings. Unrecognised zones leave
@@ -37,7 +37,7 @@ namespace VALRETEC.BLL
                 if (Enum.TryParse(item.Ord_Zone, out zone)) //如果有分区信息
                 {
                     item.Zone = zone; //设置分区
-                    item.ZoneCommission = cs.GetZone(zone); //设置该分区单票提成
+                    item.ZoneCommission = commission.GetZone(zone); //设置该分区单票提成
                 }
                 else //分区不识别
                 {
@@ -48,18 +48,18 @@ namespace VALRETEC.BLL
 
             Console.WriteLine("正在获取" + yyyyMM.ToString("0000-00") + "的客户统计数据…");
             //一个客户一个司机一天只算一个重量，以此为基准把重量数据均摊到每一单里
-            var cs1 = GarmerexRecordDAL.CalcPickerCommission(startDate, toDate);
+            var customerWeights = GarmerexRecordDAL.CalcPickerCommission(startDate, toDate);
             var list = new List<BiPickerCommissionRecord>(); //上面导入的和漏掉的合起来
-            foreach (var c in cs1)
+            foreach (var c in customerWeights)
             {
                 var customer = GetCustomer(c.CustomerName);
                 // RecordDate is an int such as 20240315, formatted as "2024-03-15" to match
                 // Ord_Date by exact string equality.
                 var date = c.RecordDate.ToString("0000-00-00");
-                var srs = prs.Where(r => r.Ord_Client == customer && r.Ord_Date == date).ToArray();
+                var dayReceipts = receipts.Where(r => r.Ord_Client == customer && r.Ord_Date == date).ToArray();
 
                 //漏查
-                if (srs.Length == 0)
+                if (dayReceipts.Length == 0)
                 {
                     // With no matching receipt the customer's weight for that day is dropped.
                     // Otherwise it is split evenly, e.g. 10 over 3 receipts gives 3.333 each,
@@ -68,13 +68,13 @@ namespace VALRETEC.BLL
                 }
 
                 //平均重量
-                var weight = Math.Round(c.TotalWeight / srs.Length, 3);
+                var weight = Math.Round(c.TotalWeight / dayReceipts.Length, 3);
 
                 //费用均摊
-                foreach (var r in srs)
+                foreach (var r in dayReceipts)
                 {
                     //另加一单，提成为重量提成
-                    var nc = new BiPickerCommissionRecord
+                    var entry = new BiPickerCommissionRecord
                     {
                         RecordDate = c.RecordDate,
                         CustomerID = c.CustomerID,
@@ -83,38 +83,38 @@ namespace VALRETEC.BLL
                         Zone = r.Zone,
                         ZoneCommission = r.ZoneCommission,
                         TotalWeight = weight,
-                        WeightCommission = Math.Round(weight * cs.PickWeight, 2),
+                        WeightCommission = Math.Round(weight * commission.PickWeight, 2),
                         ModifyTime = DateTime.Now,
                     }; //这一票的重量提成
-                    // The initializer above has already copied ZoneCommission into nc. Zeroing it
+                    // The initializer above has already copied ZoneCommission into entry. Zeroing it
                     // afterwards keeps that value on the weight entry and keeps the second pass
                     // from adding this receipt again.
                     r.ZoneCommission = 0; //这一单不加分区提成了（加了重量的提成）
-                    list.Add(nc);
+                    list.Add(entry);
                 }
             }
 
             #region 如果遇到某个客户没在EMMIS的客户列表中维护这个客户，此时需要根据配载单上面的客户名称找到这个未维护的客户
 
             //缓存查到的客户
-            var dict = new Dictionary<string, Customer>();
+            var customers = new Dictionary<string, Customer>();
 
             //遍历仍有分区提成的收货记录
-            foreach (var pRecord in prs.Where(r => r.ZoneCommission > 0).ToArray())
+            foreach (var pRecord in receipts.Where(r => r.ZoneCommission > 0).ToArray())
             {
                 //严谨逻辑，判断日期是否符合规范
-                int num;
+                int recordDate;
                 // "2024-03-15" becomes 20240315 for RecordDate. Receipts with a null or
                 // non-numeric date are skipped, so their zone commission is not counted.
-                if (pRecord.Ord_Date != null && int.TryParse(pRecord.Ord_Date.Replace("-", ""), out num))
+                if (pRecord.Ord_Date != null && int.TryParse(pRecord.Ord_Date.Replace("-", ""), out recordDate))
                 {
                     Customer customer; //查找的客户
                     // Null results are cached too, so each unknown client name is looked up at
                     // most once.
-                    if (!dict.TryGetValue(pRecord.Ord_Client, out customer)) //字典中没找到客户
+                    if (!customers.TryGetValue(pRecord.Ord_Client, out customer)) //字典中没找到客户
                     {
                         //从上面的客户统计中查找名字相匹配的
-                        var c = cs1.FirstOrDefault(r => r.CustomerName == pRecord.Ord_Client);
+                        var c = customerWeights.FirstOrDefault(r => r.CustomerName == pRecord.Ord_Client);
 
                         //找到
                         if (c != null)
@@ -133,12 +133,12 @@ namespace VALRETEC.BLL
                             customer = GarmerexRecordDAL.QueryCustomer(pRecord.Ord_Client); //去数据库查询
                         }
 
-                        dict[pRecord.Ord_Client] = customer; //更新字典
+                        customers[pRecord.Ord_Client] = customer; //更新字典
                     }
 
-                    var nc = new BiPickerCommissionRecord
+                    var entry = new BiPickerCommissionRecord
                     {
-                        RecordDate = num,
+                        RecordDate = recordDate,
                         Picker = pRecord.Ord_Driver,
                         Zone = pRecord.Zone,
                         ZoneCommission = pRecord.ZoneCommission,
@@ -151,15 +151,15 @@ namespace VALRETEC.BLL
                     if (customer != null)
                     {
                         //以客户表为主导
-                        nc.CustomerID = customer.CustomerID;
-                        nc.CustomerName = customer.CustomerName;
+                        entry.CustomerID = customer.CustomerID;
+                        entry.CustomerName = customer.CustomerName;
                     }
                     else
                     {
-                        nc.CustomerName = pRecord.Ord_Client;
+                        entry.CustomerName = pRecord.Ord_Client;
                     }
                     pRecord.ZoneCommission = 0; //分区提成已计入
-                    list.Add(nc);
+                    list.Add(entry);
                 }
             }
             #endregion
