@@ -24,7 +24,7 @@ namespace VALRETEC.BLL
         {
             int maxRows = 1000; //每次最大数据量
             int count = 0; //第N次删除
-            int num = 0;
+            int total = 0;
             DelRecord[] records;
             do
             {
@@ -37,9 +37,9 @@ namespace VALRETEC.BLL
                 // Intermediate-table rows up to the batch's highest ID are removed only after the
                 // server delete returns.
                 GarmerexRecordDAL.DeleteForDelRecords(records.Max(r => r.ID));//删除中间表前N条数据
-                num += records.Length;
+                total += records.Length;
             } while (records.Length >= maxRows);//当从中间表获取的数据不足N条时，跳出循环
-            return num;
+            return total;
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace VALRETEC.BLL
         {
             int maxRows = 10000; //每次最大数据量
             int count = 0; //第N次同步
-            int num = 0;
+            int total = 0;
             //开始时间为服务器最大的
             var startTimestamp = InvoiceRecordDAL.GetMaxTimestamp();
             // The finally block stores the timestamp reached so far even when an exception is
@@ -69,7 +69,7 @@ namespace VALRETEC.BLL
                     SyncBySqlTask.CalcAndSave(records); //根据条件自动从数据库获取数据保存
                     //下次同步开始时间为本次同步数据库最大Timestamp
                     startTimestamp = records.Max(r => r.Timestamp);
-                    num += records.Length; //同步总数
+                    total += records.Length; //同步总数
                 } while (records.Length >= maxRows);
             }
             finally
@@ -77,7 +77,7 @@ namespace VALRETEC.BLL
                 //当前最大数字为本次同步数据的最大Timestamp
                 InvoiceRecordDAL.SetMaxTimestamp(startTimestamp);
             }
-            return num;
+            return total;
         }
     }
 }
