@@ -27,8 +27,7 @@ namespace VALRETEC.BLL
             var records = GarmerexRecordDAL.QueryRecords(_condition);
             InvoiceRecordDAL.Delete(_condition);
             CalcAndSave(records);
-            string info = _condition.ToString();
-            return info;
+            return _condition.ToString();
         }
 
         /// <summary>
@@ -51,7 +50,6 @@ namespace VALRETEC.BLL
         /// <returns>BiInvoiceRecord</returns>
         public static BiInvoiceRecord CalcSingle(Invoice invoice)
         {
-            var weight = invoice.DeclareWeight;
             string countryCn; //获取国家中文名
             IniStringMap.CountryMap.TryGetValue(invoice.Country, out countryCn);
 
@@ -72,7 +70,7 @@ namespace VALRETEC.BLL
                     Country = invoice.Country,
                     Postcode = invoice.Postcode,
                     Qtd = invoice.Qtd,
-                    Weight = weight,
+                    Weight = invoice.DeclareWeight,
                 }
             };
             CalcAndSave(records, false);

@@ -47,8 +47,7 @@ namespace VALRETEC.BLL
                         mailNo = mailNoId = numValue;
                         break;
                     case QueryNumType.物流单号:
-                        var invoice = InvoiceDAL.GetInvoiceID(numValue);
-                        mailNo = mailNoId = invoice;
+                        mailNo = mailNoId = InvoiceDAL.GetInvoiceID(numValue);
                         break;
                     case QueryNumType.自定义单号:
                         mailNo = numValue;
