@@ -11,7 +11,7 @@ namespace VALRETEC.BLL
     {
         private readonly ISearchCondition _condition;
 
-        private readonly Guid GroupID = System.Guid.NewGuid();
+        private readonly Guid GroupID = Guid.NewGuid();
 
         public SyncBySqlTask(ISearchCondition condition)
         {
@@ -91,7 +91,7 @@ namespace VALRETEC.BLL
                 // Keys are upper-cased, so two channel IDs that differ only in case make Add
                 // throw.
                 dict.Add(item.ID.ToUpper(), item.Type);
-            };
+            }
             #endregion
 
             int maxRow = 1000; //每次最大数据量
