@@ -79,10 +79,10 @@ namespace VALRETEC.BLL
         {
             // The match is not anchored. "VALRETECAB0000012345YQ" gives 12345. Ten digits above
             // 2147483647 make int.Parse throw OverflowException.
-            var regex = Regex.Match(refNum, @"VALRETEC[A-Z]{2}(\d{10})YQ");
-            if (regex.Success)
+            var match = Regex.Match(refNum, @"VALRETEC[A-Z]{2}(\d{10})YQ");
+            if (match.Success)
             {
-                return int.Parse(regex.Groups[1].Value);
+                return int.Parse(match.Groups[1].Value);
             }
             throw new ApiException("未找到任何记录");
         }

@@ -96,15 +96,15 @@ namespace VALRETEC.BLL.Excel
             var urls = new List<string>();
             foreach (var data in datas)
             {
-                var v = _getValue(data) as string;
+                var url = _getValue(data) as string;
                 // Each URL is collected once. pictureMap must not already hold any of them,
                 // because Add throws on an existing key.
-                if (!string.IsNullOrWhiteSpace(v) && !urls.Contains(v))
+                if (!string.IsNullOrWhiteSpace(url) && !urls.Contains(url))
                 {
-                    urls.Add(v);
+                    urls.Add(url);
                     // -1 is a placeholder that a successful download replaces with the workbook
                     // picture index.
-                    pictureMap.Add(v, -1);
+                    pictureMap.Add(url, -1);
                 }
             }
 

@@ -60,10 +60,10 @@ namespace VALRETEC.BLL.Excel
                 var list = new List<ExportColumn>();
                 foreach (var value in items)
                 {
-                    ExportColumn tmp = null;
-                    if (GlobalHelper.TryGetCustomAttribute<ExportColumn>(type, value.ToString(), out tmp))
+                    ExportColumn attribute;
+                    if (GlobalHelper.TryGetCustomAttribute<ExportColumn>(type, value.ToString(), out attribute))
                     {
-                        list.Add(new ExportColumn(Convert.ToInt32(value), tmp));
+                        list.Add(new ExportColumn(Convert.ToInt32(value), attribute));
                     }
                 }
                 return list.ToArray();
