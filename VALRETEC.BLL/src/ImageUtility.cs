@@ -17,8 +17,8 @@ namespace VALRETEC.BLL
                 var info = new DownloadInfo { UriString = url, Status = DownloadStatus.Waiting };
                 try
                 {
-                    info.FileStream = WebUtility.DownloadData(url);
-                    info.DownloadFile = Path.GetFileName(new Uri(url).LocalPath);
+                    info.FileBytes = WebUtility.DownloadData(url);
+                    info.FileName = Path.GetFileName(new Uri(url).LocalPath);
                     info.Status = DownloadStatus.Success;
                 }
                 catch (Exception)
@@ -51,8 +51,8 @@ namespace VALRETEC.BLL
         /// <summary>
         /// 下载的文件名（取自地址）
         /// </summary>
-        public string DownloadFile { get; set; }
+        public string FileName { get; set; }
 
-        public byte[] FileStream { get; set; }
+        public byte[] FileBytes { get; set; }
     }
 }

@@ -110,9 +110,9 @@ namespace VALRETEC.BLL.Excel
 
             foreach (var info in ImageUtility.BatchDownload(urls))
             {
-                if (info.Status == DownloadStatus.Success && !string.IsNullOrWhiteSpace(info.DownloadFile) && pictureMap.ContainsKey(info.UriString))
+                if (info.Status == DownloadStatus.Success && !string.IsNullOrWhiteSpace(info.FileName) && pictureMap.ContainsKey(info.UriString))
                 {
-                    var type = ImageUtility.GetFileType(info.FileStream);
+                    var type = ImageUtility.GetFileType(info.FileBytes);
                     PictureType pictureType;
                     switch (type)
                     {
@@ -133,7 +133,7 @@ namespace VALRETEC.BLL.Excel
                             // download.
                             continue;
                     }
-                    var index = workbook.AddPicture(info.FileStream, pictureType);
+                    var index = workbook.AddPicture(info.FileBytes, pictureType);
                     pictureMap[info.UriString] = index;
                 }
             }
