@@ -112,17 +112,10 @@ namespace VALRETEC
         /// <returns></returns>
         public static T GetValue<T>(this SqlDataReader dataReader, string name, T defaultValue)
         {
-            try
-            {
-                int handler = dataReader.GetOrdinal(name);
-                if (dataReader.IsDBNull(handler))
-                    return defaultValue;
-                return (T)dataReader.GetValue(handler);
-            }
-            catch
-            {
-                throw;
-            }
+            int handler = dataReader.GetOrdinal(name);
+            if (dataReader.IsDBNull(handler))
+                return defaultValue;
+            return (T)dataReader.GetValue(handler);
         }
         #endregion
         #region JSON 序列化/反序列化
