@@ -112,10 +112,10 @@ namespace VALRETEC
         /// <returns></returns>
         public static T GetValue<T>(this SqlDataReader dataReader, string name, T defaultValue)
         {
-            int handler = dataReader.GetOrdinal(name);
-            if (dataReader.IsDBNull(handler))
+            int ordinal = dataReader.GetOrdinal(name);
+            if (dataReader.IsDBNull(ordinal))
                 return defaultValue;
-            return (T)dataReader.GetValue(handler);
+            return (T)dataReader.GetValue(ordinal);
         }
         #endregion
         #region JSON 序列化/反序列化
@@ -123,14 +123,14 @@ namespace VALRETEC
         /// 序列化
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="productList"></param>
+        /// <param name="value"></param>
         /// <returns></returns>
-        public static string Serialize<T>(T productList)
+        public static string Serialize<T>(T value)
         {
             var json = new DataContractJsonSerializer(typeof(T));
             using (MemoryStream ms = new MemoryStream())
             {
-                json.WriteObject(ms, productList);
+                json.WriteObject(ms, value);
                 return Encoding.UTF8.GetString(ms.ToArray());
             }
         }
@@ -423,7 +423,7 @@ namespace VALRETEC
         #endregion
 
         #region 发起HTTP请求
-        private const char c1 = '&', c2 = '=';
+        private const char PairSeparator = '&', KeyValueSeparator = '=';
         public static string GetRequestString(this NameValueCollection parameters)
         {
             StringBuilder sb = new StringBuilder();
@@ -432,9 +432,9 @@ namespace VALRETEC
                 foreach (var key in parameters.Keys.OfType<string>())
                 {
                     if (sb.Length > 0)
-                        sb.Append(c1);
+                        sb.Append(PairSeparator);
                     sb.Append(key);
-                    sb.Append(c2);
+                    sb.Append(KeyValueSeparator);
                     sb.Append(HttpUtility.UrlEncode(parameters[key]));
                 }
             }
@@ -493,15 +493,15 @@ namespace VALRETEC
 
         public static void SplitString(this string source, int maxLength, out string part1, out string part2)
         {
-            var createmd = source.Split(new char[] { '\r', '\n', '\t', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var words = source.Split(new char[] { '\r', '\n', '\t', ' ' }, StringSplitOptions.RemoveEmptyEntries);
             int j;
             int count = 0;
-            for (j = 0; j < createmd.Length; j++)
+            for (j = 0; j < words.Length; j++)
             {
                 // 计算上一个单词和当前单词的长度
                 if (j > 0)
                     count++; // 最后加一个空格
-                count = count + createmd[j].Length;
+                count = count + words[j].Length;
                 if (count > maxLength)
                 {
                     if (j == 0)
@@ -509,11 +509,11 @@ namespace VALRETEC
                     break;
                 }
             }
-            part1 = string.Join(" ", createmd.Take(j));
+            part1 = string.Join(" ", words.Take(j));
 
-            if (createmd.Length > j)
+            if (words.Length > j)
             {
-                part2 = string.Join(" ", createmd.Skip(j));
+                part2 = string.Join(" ", words.Skip(j));
             }
             else
             {
