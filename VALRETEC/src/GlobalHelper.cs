@@ -149,8 +149,7 @@ namespace VALRETEC
                     var json = new DataContractJsonSerializer(typeof(T));
                     using (MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(jsonString)))
                     {
-                        var product = json.ReadObject(ms);
-                        return (T)product;
+                        return (T)json.ReadObject(ms);
                     }
                 }
                 catch
@@ -475,7 +474,7 @@ namespace VALRETEC
 
         public static long GetLinuxTimestamp()
         {
-            DateTime d = DateTime.Now; d = d.ToUniversalTime();
+            DateTime d = DateTime.Now.ToUniversalTime();
             return (d.Ticks - 621355968000000000) / 10000000;
         }
 

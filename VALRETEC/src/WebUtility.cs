@@ -61,16 +61,14 @@ namespace VALRETEC {
         }
 
         public static string GetResponseString(WebResponse response) {
-            string str;
             // Only the exact header value "gzip" is decompressed; any body is read as UTF-8.
             if (response.Headers[HttpResponseHeader.ContentEncoding] == "gzip") {
                 using (GZipStream gzipStream = new GZipStream(response.GetResponseStream(), CompressionMode.Decompress))
-                    str = WebUtility.ReadToEnd(gzipStream);
+                    return WebUtility.ReadToEnd(gzipStream);
             }
             else {
                 return WebUtility.ReadToEnd(response.GetResponseStream());
             }
-            return str;
         }
 
         public static byte[] DownloadData(string uriString) {
