@@ -35,7 +35,7 @@ namespace VALRETEC {
         }
 
         public static string UploadString(string uriString, string requestData, string contentType="application/json") {
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uriString.ToString());
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uriString);
             // A non-blank body is sent as UTF-8 in a POST; otherwise a GET is sent and contentType
             // is unused.
             if (!string.IsNullOrWhiteSpace(requestData)) {
@@ -84,7 +84,7 @@ namespace VALRETEC {
 
         public static string GetRequestData(this IDictionary<string, string> data) {
             // Only values are URL-encoded, e.g. {"a": "x y"} gives "a=x+y".
-            return string.Join<string>("&", data.Keys.Select<string, string>((Func<string, string>)(k => k + "=" + HttpUtility.UrlEncode(data[k]))));
+            return string.Join("&", data.Keys.Select(k => k + "=" + HttpUtility.UrlEncode(data[k])));
         }
     }
 }
