@@ -7,7 +7,6 @@ namespace VALRETEC {
     using System.IO;
     using System.IO.Compression;
     using System.Net;
-    using System.Text;
     using System.Web;
 
     public static class WebUtility {

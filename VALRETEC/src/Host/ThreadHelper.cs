@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading;
 
 namespace VALRETEC.Host {
-    using System.Collections.Generic;
-
     /// <summary>
     /// Makes work for the same client id run one at a time across threads.
     /// </summary>
