@@ -475,7 +475,7 @@ namespace VALRETEC
         public static long GetLinuxTimestamp()
         {
             DateTime d = DateTime.Now.ToUniversalTime();
-            return (d.Ticks - 621355968000000000) / 10000000;
+            return (d.Ticks - 621355968000000000) / TimeSpan.TicksPerSecond;
         }
 
         /// <summary>
