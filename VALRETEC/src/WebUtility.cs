@@ -50,7 +50,7 @@ namespace VALRETEC {
             }
             try {
                 using (WebResponse response = httpWebRequest.GetResponse()) {
-                    return WebUtility.GetResponseString(response);
+                    return GetResponseString(response);
                 }
             }
             catch (WebException ex) when (ex.Response != null) {
@@ -63,10 +63,10 @@ namespace VALRETEC {
             // Only the exact header value "gzip" is decompressed; any body is read as UTF-8.
             if (response.Headers[HttpResponseHeader.ContentEncoding] == "gzip") {
                 using (GZipStream gzipStream = new GZipStream(response.GetResponseStream(), CompressionMode.Decompress))
-                    return WebUtility.ReadToEnd(gzipStream);
+                    return ReadToEnd(gzipStream);
             }
             else {
-                return WebUtility.ReadToEnd(response.GetResponseStream());
+                return ReadToEnd(response.GetResponseStream());
             }
         }
 
