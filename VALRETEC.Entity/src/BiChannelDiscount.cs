@@ -155,12 +155,12 @@ namespace VALRETEC.Entity
                 var baseValue = cost * Discount.Value;
                 // The two arrays are paired by index, so slot i's mode must line up with slot i's
                 // value.
-                var dics = new[] { AddedModeA, AddedModeB, AddedModeC, AddedModeD, AddedModeE };
+                var modes = new[] { AddedModeA, AddedModeB, AddedModeC, AddedModeD, AddedModeE };
                 var adds = new[] { AddedValueA, AddedValueB, AddedValueC, AddedValueD, AddedValueE };
                 for (var i = 0; i < adds.Length; i++)
                 {
                     if (adds[i].HasValue)
-                        baseValue += CalcAddedValue(weight, dics[i], adds[i].Value);
+                        baseValue += CalcAddedValue(weight, modes[i], adds[i].Value);
                 }
                 return baseValue;
             }
