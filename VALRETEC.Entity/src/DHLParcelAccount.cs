@@ -38,10 +38,10 @@ namespace VALRETEC.Entity
         {
             get
             {
-                byte tmpKind;
-                if (byte.TryParse(Owner.Ext9, out tmpKind))
+                byte kind;
+                if (byte.TryParse(Owner.Ext9, out kind))
                 {
-                    return (DHLParcelAddressKinds)tmpKind;
+                    return (DHLParcelAddressKinds)kind;
                 }
                 return DHLParcelAddressKinds.None;
             }
