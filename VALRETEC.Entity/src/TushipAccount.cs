@@ -202,21 +202,21 @@ namespace VALRETEC.Entity
         public bool IsLogisticsNoGetWay(int customerID)
         {
             // LogisticsNoGetWay is a list of customer IDs, read as whole numbers by SplitToInt32.
-            var getWays = LogisticsNoGetWay.SplitToInt32().ToArray();
+            var customerIDs = LogisticsNoGetWay.SplitToInt32().ToArray();
             // An empty list means no customer has it switched on.
-            if (getWays.Length == 0)
+            if (customerIDs.Length == 0)
             {
                 return false;
             }
             // A single 0 turns it on for every customer, e.g. "0" is true for customer 42, while
             // "0,42" holds more than one entry, so only 0 and 42 match.
-            if (getWays.Length == 1 && getWays[0] == 0)
+            if (customerIDs.Length == 1 && customerIDs[0] == 0)
             {
                 return true;
             }
             // Otherwise only the customers listed match, e.g. "7,42" gives true for 42 and false
             // for 8.
-            return getWays.Contains(customerID);
+            return customerIDs.Contains(customerID);
         }
     }
 }
