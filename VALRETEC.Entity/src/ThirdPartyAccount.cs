@@ -328,8 +328,8 @@ namespace VALRETEC.Entity
                 // Limits are exclusive: a side equal to the limit fails. A zero limit or zero side
                 // skips that axis.
                 if (condition.Length > 0 && setDimension[0] > 0 && condition.Length >= setDimension[0]) return false;
-                if (condition.Width > 0 && setDimension[1] > 0 && condition.Width >= setDimension[1]) return false; ;
-                if (condition.Height > 0 && setDimension[2] > 0 && condition.Height >= setDimension[2]) return false; ;
+                if (condition.Width > 0 && setDimension[1] > 0 && condition.Width >= setDimension[1]) return false;
+                if (condition.Height > 0 && setDimension[2] > 0 && condition.Height >= setDimension[2]) return false;
             }
             return true;
         }
