@@ -302,7 +302,7 @@ namespace VALRETEC.Entity
             var postcode = (condition.Postcode ?? "").Trim().ToUpper();
             if (_countries?.Length > 0)
             {
-                if (!_countries.Contains(country?.ToUpper())) return false;
+                if (!_countries.Contains(country)) return false;
             }
             if (_postcodes?.Length > 0)
             {
