@@ -27,19 +27,19 @@ namespace VALRETEC.Entity {
         }
 
         public bool IsLogisticsNoGetWay(int customerID) {
-            int[] sourceIDs = this.LogisticsNoGetWay.SplitToInt32().ToArray();
+            int[] customerIDs = this.LogisticsNoGetWay.SplitToInt32().ToArray();
             // No IDs listed means no customer qualifies.
-            if (sourceIDs.Length == 0) {
+            if (customerIDs.Length == 0) {
                 return false;
             }
 
             // A lone 0 means every customer qualifies; a 0 listed alongside other IDs is only
             // matched as an ordinary customer ID.
-            if (sourceIDs.Length == 1 && sourceIDs[0] == 0) {
+            if (customerIDs.Length == 1 && customerIDs[0] == 0) {
                 return true;
             }
 
-            return sourceIDs.Contains(customerID);
+            return customerIDs.Contains(customerID);
         }
 
         [Display(Name = "重量区间")]
