@@ -324,12 +324,12 @@ namespace VALRETEC.Entity
                 condition.SortAndAssign();
                 // Dimensions must hold three integers separated by '*'; fewer parts or non-numeric
                 // text throws instead of returning false.
-                var setDimension = Dimensions.Split('*').Select(x => Convert.ToInt32(x)).ToArray();
+                var dimensionLimits = Dimensions.Split('*').Select(x => Convert.ToInt32(x)).ToArray();
                 // Limits are exclusive: a side equal to the limit fails. A zero limit or zero side
                 // skips that axis.
-                if (condition.Length > 0 && setDimension[0] > 0 && condition.Length >= setDimension[0]) return false;
-                if (condition.Width > 0 && setDimension[1] > 0 && condition.Width >= setDimension[1]) return false;
-                if (condition.Height > 0 && setDimension[2] > 0 && condition.Height >= setDimension[2]) return false;
+                if (condition.Length > 0 && dimensionLimits[0] > 0 && condition.Length >= dimensionLimits[0]) return false;
+                if (condition.Width > 0 && dimensionLimits[1] > 0 && condition.Width >= dimensionLimits[1]) return false;
+                if (condition.Height > 0 && dimensionLimits[2] > 0 && condition.Height >= dimensionLimits[2]) return false;
             }
             return true;
         }
