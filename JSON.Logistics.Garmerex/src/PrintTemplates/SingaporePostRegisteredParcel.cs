@@ -3,7 +3,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Text;
 using System.Linq;
-using System.Text;
 
 namespace JSON.Logistics.Garmerex.PrintTemplates
 {
