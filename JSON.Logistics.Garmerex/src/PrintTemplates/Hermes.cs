@@ -58,7 +58,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             // The first recipient line (the title when present) goes in a bold boxed cell, and the
             // rest go below it. If there are no lines, the box is empty.
             cell = PdfHelper.CreateTableCell(Border.All, 2);
-            cell.VerticalAlignment = 5;
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             if (list1.Count > 0)
             {
                 cell.AddElement(PdfHelper.GetOldParagraph(list1[0], PdfHelper.Font_ArialUnicodeMS, 8F, FontStyle.Bold));

@@ -76,14 +76,13 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             cell = PdfHelper.CreateTableCell(Border.All, 2);
             cell.AddElement(PdfHelper.CreateParagraph("SGGH 【BHTDZSZ】 " + order.ID));
             cell.FixedHeight = 15F;
-            // Vertical alignment 5 is iTextSharp's Element.ALIGN_MIDDLE.
-            cell.VerticalAlignment = 5;
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             table1.AddCell(cell);
 
             cell = PdfHelper.CreateTableCell(Border.LeftRightBottom, 2);
             cell.AddElement(PdfHelper.CreateParagraph("CS: S5106 SD: S2468 (X009)"));
             cell.FixedHeight = 15F;
-            cell.VerticalAlignment = 5;
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             table1.AddCell(cell);
 
             return table1;
@@ -156,21 +155,21 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             cell = PdfHelper.CreateTableCell(Border.LeftRightBottom, 2);
             cell.PaddingLeft = 10F;
             cell.FixedHeight = 38F;
-            cell.VerticalAlignment = 5;
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             // Per-item description row. It is fixed at 38 points, so long declaration text can be
             // cut off rather than growing the row.
             cell.AddElement(PdfHelper.CreateParagraph(order.GetDeclareInfo(true)));
             table1.AddCell(cell);
 
             cell = PdfHelper.CreateTableCell(Border.RightBottom);
-            cell.VerticalAlignment = 5;
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             // "0.###" prints up to three decimals with no trailing zeros, for example 0.500
             // becomes "0.5" and 2 becomes "2".
             cell.AddElement(PdfHelper.CreateParagraph(order.DeclareWeight.ToString("0.###"), textAlignment: TextAlignment.Center));
             table1.AddCell(cell);
 
             cell = PdfHelper.CreateTableCell(Border.RightBottom);
-            cell.VerticalAlignment = 5;
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             cell.AddElement(PdfHelper.CreateParagraph(order.DeclareValue.ToString("0.##"), textAlignment: TextAlignment.Center));
             table1.AddCell(cell);
 
@@ -196,12 +195,12 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             // The totals repeat the same per-item weight and value, so the label shows one
             // declared line whose total equals that line.
             cell = PdfHelper.CreateTableCell(Border.RightBottom);
-            cell.VerticalAlignment = 5;
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             cell.AddElement(PdfHelper.CreateParagraph(order.DeclareWeight.ToString("0.###"), textAlignment: TextAlignment.Center));
             table1.AddCell(cell);
 
             cell = PdfHelper.CreateTableCell(Border.RightBottom);
-            cell.VerticalAlignment = 5;
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             cell.AddElement(PdfHelper.CreateParagraph(order.DeclareValue.ToString("0.##"), textAlignment: TextAlignment.Center));
             table1.AddCell(cell);
 
