@@ -6,7 +6,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
 {
     class UnkownPageBuilder : OnePageBulder
     {
-        protected override PdfPTable GetFirstTable(PdfWriter write, PrintOrder order)
+        protected override PdfPTable GetFirstTable(PdfWriter writer, PrintOrder order)
         {
             // Fallback for channels that have no template. It prints a fixed message with the
             // order ID, the channel and the tracking number, so the missing template is visible on
