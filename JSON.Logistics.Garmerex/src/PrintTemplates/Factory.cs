@@ -16,11 +16,11 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
         /// </summary>
         public static IPageBuilder CreateBuilder( PrintOrder order, LabelPrintMode printMode )
         {
-            string str;
+            string accountTypeName;
             // An ABX account that is not printing in Warehouse mode falls through to the channel
             // lookup, not to the else branch.
-            if (order.ExtDatas.TryGetValue( "ThirdPartyAccountType", out str )
-                && Enum.TryParse( str, out ThirdPartyAccountType thirdPartyAccountType )
+            if (order.ExtDatas.TryGetValue( "ThirdPartyAccountType", out accountTypeName )
+                && Enum.TryParse( accountTypeName, out ThirdPartyAccountType thirdPartyAccountType )
                 && thirdPartyAccountType == ThirdPartyAccountType.华磊ABX )
             {
                 if (printMode == LabelPrintMode.Warehouse)
@@ -28,16 +28,16 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             }
             else if (printMode == default( LabelPrintMode )
                      || !order.ExtDatas.ContainsKey( key: "ChannelCode" ))
-                if (order.ExtDatas.TryGetValue( "ThirdPartyAccountType", out str )
-                    && Enum.TryParse( str, out thirdPartyAccountType ))
+                if (order.ExtDatas.TryGetValue( "ThirdPartyAccountType", out accountTypeName )
+                    && Enum.TryParse( accountTypeName, out thirdPartyAccountType ))
                     if (thirdPartyAccountType != ThirdPartyAccountType.Parcelforce)
                     {
                         // A SubmitWay that is missing or unparseable converts to something other
                         // than None, and so counts as submitted.
-                        var temp = GlobalHelper.GetValue( order.ExtDatas, "SubmitWay" ).ToEnum<ThirdPartySubmitWay>();
+                        var submitWay = GlobalHelper.GetValue( order.ExtDatas, "SubmitWay" ).ToEnum<ThirdPartySubmitWay>();
                         // Custom labels ("IsCustomLabel" = "1") skip the account builders so that
                         // the channel default can print the channel name through Express.
-                        if (temp != ThirdPartySubmitWay.None && GlobalHelper.GetValue( order.ExtDatas, "IsCustomLabel" ) != "1")
+                        if (submitWay != ThirdPartySubmitWay.None && GlobalHelper.GetValue( order.ExtDatas, "IsCustomLabel" ) != "1")
                             return GenBuilder(thirdPartyAccountType, order, printMode);
                     }
             return GenBuilderByChannel( order: order );
@@ -362,7 +362,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
                 case "深圳EUB内电":
                     // Galsalin takes priority over a CorpBillid; only the presence of CorpBillid is
                     // checked, not its value.
-                    if (order.ExtDatas.TryGetValue( "ThirdPartyAccountType", out var splitbill ) && splitbill == "Galsalin")
+                    if (order.ExtDatas.TryGetValue( "ThirdPartyAccountType", out var accountTypeName ) && accountTypeName == "Galsalin")
                         builder = new BytesPageBuilder( ThirdPartyAccountType.Galsalin, PaperSize.A4 );
                     else if (order.ExtDatas.TryGetValue( "CorpBillid", out var bill ))
                         builder = new BytesPageBuilder( ThirdPartyAccountType.CorpBill, PaperSize.A4 );
