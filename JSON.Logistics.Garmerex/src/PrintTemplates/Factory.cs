@@ -53,7 +53,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             {
                 case ThirdPartyAccountType.CHINA_POST:
                 {
-                    return GenBuilderByChinaPost2( order: order );
+                    return GenBuilderByChinaPostAccount( order: order );
                 }
 
                 case ThirdPartyAccountType.EUB:
@@ -436,7 +436,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             return new BytesPageBuilder( ThirdPartyAccountType.EUB, paperSize );
         }
 
-        static IPageBuilder GenBuilderByChinaPost2( PrintOrder order )
+        static IPageBuilder GenBuilderByChinaPostAccount( PrintOrder order )
         {
             order.ExtDatas.TryGetValue( key: "PaperSize", value: out var valueString );
             // A PaperSize that is null or unparseable falls back to A4.
