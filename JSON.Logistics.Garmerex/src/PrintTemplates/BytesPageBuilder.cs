@@ -58,20 +58,20 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             isAsync = false;
             bool regettingLabel = false;
 
-            string[] errLables;
+            string[] errMessages;
             try
             {
                 // The lookup key depends on the carrier type (see GetLabelNo) and is narrowed by
                 // the order's create time.
-                var lable = PrintLabelDAL.Query(Type, GetLabelNo(order), order.CreateTime);
-                if (lable.LabelContents.Length > 0)
-                    return GetLabels(writer, order, lable, printMode);
+                var label = PrintLabelDAL.Query(Type, GetLabelNo(order), order.CreateTime);
+                if (label.LabelContents.Length > 0)
+                    return GetLabels(writer, order, label, printMode);
 
                 regettingLabel = ReGetLabels(order, isAsync);
                 if (regettingLabel)
-                    errLables = new[] { "正在生成标签，请1分钟后重试", order.Channel, order.LogisticsNo };
+                    errMessages = new[] { "正在生成标签，请1分钟后重试", order.Channel, order.LogisticsNo };
                 else
-                    errLables = new[] { "没有找到对应的标签", "您是否是通过API提交的订单，如果不是，暂不支持生成标签", order.Channel, order.LogisticsNo };
+                    errMessages = new[] { "没有找到对应的标签", "您是否是通过API提交的订单，如果不是，暂不支持生成标签", order.Channel, order.LogisticsNo };
             }
             catch (Exception err)
             {
@@ -80,9 +80,9 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
                 // exception message is shown.
                 regettingLabel = ReGetLabels(order, isAsync);
                 if (regettingLabel)
-                    errLables = new[] { "正在生成标签，请1分钟后重试", order.Channel, order.LogisticsNo };
+                    errMessages = new[] { "正在生成标签，请1分钟后重试", order.Channel, order.LogisticsNo };
                 else
-                    errLables = new[] { err.Message };
+                    errMessages = new[] { err.Message };
             }
 
             if (!isAsync)
@@ -91,19 +91,19 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
                 {
                     // A single re-query straight after the request. A label that is not ready yet
                     // falls through to the throw below with the retry message.
-                    var lable = PrintLabelDAL.Query(Type, GetLabelNo(order), order.CreateTime);
-                    if (lable.LabelContents.Length > 0)
-                        return GetLabels(writer, order, lable, printMode);
+                    var label = PrintLabelDAL.Query(Type, GetLabelNo(order), order.CreateTime);
+                    if (label.LabelContents.Length > 0)
+                        return GetLabels(writer, order, label, printMode);
                 }
 
                 // The messages are joined with a full-width comma into one exception text.
-                throw new PdfNoBuildException(string.Join("，", errLables));
+                throw new PdfNoBuildException(string.Join("，", errMessages));
             }
             else
-                return new[] { PdfElement.Create(UnkownPageBuilder.GetUnkownPage(errLables)) };
+                return new[] { PdfElement.Create(UnkownPageBuilder.GetUnkownPage(errMessages)) };
         }
 
-        PdfElement[] GetLabels(PdfWriter writer, PrintOrder order, PrintLabel lable, LabelPrintMode printMode)
+        PdfElement[] GetLabels(PdfWriter writer, PrintOrder order, PrintLabel label, LabelPrintMode printMode)
         {
             //ECCOO（经济打印） = 0,
             //ECCON（中文面单） = 1
@@ -119,20 +119,20 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             }
 
             // In every other case the stored carrier label is drawn as is.
-            return GetRealLabels(writer, order, lable);
+            return GetRealLabels(writer, order, label);
         }
 
         /// <summary>
         /// One page per image. A JPG content yields one image and no check positions; a PDF content
         /// yields one image per page.
         /// </summary>
-        PdfElement[] GetRealLabels(PdfWriter writer, PrintOrder order, PrintLabel lable)
+        PdfElement[] GetRealLabels(PdfWriter writer, PrintOrder order, PrintLabel label)
         {
             List<PdfElement> pages = new List<PdfElement>();
-            for (int index = 0; index < lable.LabelContents.Length; index++)
+            for (int index = 0; index < label.LabelContents.Length; index++)
             {
                 List<(int page, Rectangle position)> checkPositions;
-                var imgs = CreateImage(writer, lable.LabelContents[index], out checkPositions);
+                var imgs = CreateImage(writer, label.LabelContents[index], out checkPositions);
 
                 Dictionary<int, Rectangle[]> posDict = MapHelper.GroupByDictionary(checkPositions, p => p.page, p => p.position);
 
@@ -304,9 +304,9 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
                             0 == string.Compare(reader.AcroFields.GetField(fieldName), "On", true))
                         {
                             // Five numbers per widget: page, llx, lly, urx, ury.
-                            var catchPositions = reader.AcroFields.GetFieldPositions(fieldName);
-                            for (int k = 0; catchPositions != null && k < catchPositions.Length; k += 5)
-                                checkPositions.Add(((int)catchPositions[k], new Rectangle(catchPositions[k + 1], catchPositions[k + 2], catchPositions[k + 3], catchPositions[k + 4])));
+                            var fieldPositions = reader.AcroFields.GetFieldPositions(fieldName);
+                            for (int k = 0; fieldPositions != null && k < fieldPositions.Length; k += 5)
+                                checkPositions.Add(((int)fieldPositions[k], new Rectangle(fieldPositions[k + 1], fieldPositions[k + 2], fieldPositions[k + 3], fieldPositions[k + 4])));
                         }
                     }
                     // PdfReader pages are numbered from 1 to NumberOfPages inclusive.
