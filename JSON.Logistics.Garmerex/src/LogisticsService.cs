@@ -31,19 +31,19 @@ namespace JSON.Logistics.Garmerex
         /// </summary>
         /// <param name="clientId">服务商ID</param>
         /// <param name="clientAccount">服务商账号</param>
-        /// <param name="cnum">订单号</param>
+        /// <param name="number">订单号</param>
         /// <returns>订单物流信息</returns>
-        public LogisticsResult GetLogisticsInfo(int clientId, string clientAccount, string cnum)
+        public LogisticsResult GetLogisticsInfo(int clientId, string clientAccount, string number)
         {
             //验证账号
             InvoiceHelper.GetAndVerifyAccount(clientId, clientAccount);
 
-            if (string.IsNullOrWhiteSpace(cnum))
+            if (string.IsNullOrWhiteSpace(number))
             {
                 throw GlobalHelper.CreateApiException(Lang.OrderIdNotBeEmpty);
             }
 
-            var result = InvoiceDAL.QuerySubmitResult(cnum);
+            var result = InvoiceDAL.QuerySubmitResult(number);
             if (result == null || result.CustomerID != clientId)
             {
                 throw GlobalHelper.CreateApiException(Lang.OrderIdNotFound);
@@ -51,7 +51,7 @@ namespace JSON.Logistics.Garmerex
 
             return new LogisticsResult
             {
-                ID = cnum,
+                ID = number,
                 PostAccountAddress = result.PostAccountAddress,
                 PostAccountId = result.PostAccountId,
                 PostAccountName = result.PostAccountName,
