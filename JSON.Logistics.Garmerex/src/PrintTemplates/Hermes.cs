@@ -54,37 +54,37 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             cell.AddElement(PdfHelper.GetOldParagraph(GetSortLevel(order.ExtDatas), PdfHelper.Font_ArialUnicodeMS, 10F, FontStyle.Bold));
             table1.AddCell(cell);
 
-            var list1 = GetAddress(order.ExtDatas, HermesAddressType.C);
+            var recipientLines = GetAddress(order.ExtDatas, HermesAddressType.C);
             // The first recipient line (the title when present) goes in a bold boxed cell, and the
             // rest go below it. If there are no lines, the box is empty.
             cell = PdfHelper.CreateTableCell(Border.All, 2);
             cell.VerticalAlignment = Element.ALIGN_MIDDLE;
-            if (list1.Count > 0)
+            if (recipientLines.Count > 0)
             {
-                cell.AddElement(PdfHelper.GetOldParagraph(list1[0], PdfHelper.Font_ArialUnicodeMS, 8F, FontStyle.Bold));
+                cell.AddElement(PdfHelper.GetOldParagraph(recipientLines[0], PdfHelper.Font_ArialUnicodeMS, 8F, FontStyle.Bold));
                 // Removes the first line so it is not repeated in the cell below.
-                list1.RemoveAt(0);
+                recipientLines.RemoveAt(0);
             }
             table1.AddCell(cell);
 
             cell = PdfHelper.CreateTableCell(Border.LeftRightBottom, 2);
             cell.FixedHeight = 50F;
-            cell.AddElement(PdfHelper.GetOldParagraph(string.Join(Environment.NewLine, list1), PdfHelper.Font_ArialUnicodeMS));
+            cell.AddElement(PdfHelper.GetOldParagraph(string.Join(Environment.NewLine, recipientLines), PdfHelper.Font_ArialUnicodeMS));
             table1.AddCell(cell);
 
             cell = PdfHelper.CreateTableCell(Border.LeftRightBottom);
             cell.FixedHeight = 10F;
-            string q;
-            if (order.ExtDatas.TryGetValue("entities_title", out q))
+            string value;
+            if (order.ExtDatas.TryGetValue("entities_title", out value))
             {
-                cell.AddElement(PdfHelper.GetOldParagraph(q, PdfHelper.Font_ArialUnicodeMS, 8F));
+                cell.AddElement(PdfHelper.GetOldParagraph(value, PdfHelper.Font_ArialUnicodeMS, 8F));
             }
             table1.AddCell(cell);
 
             cell = PdfHelper.CreateTableCell(Border.RightBottom);
-            if (order.ExtDatas.TryGetValue("entities_value", out q))
+            if (order.ExtDatas.TryGetValue("entities_value", out value))
             {
-                cell.AddElement(PdfHelper.GetOldParagraph(q, PdfHelper.Font_ArialUnicodeMS, 8F));
+                cell.AddElement(PdfHelper.GetOldParagraph(value, PdfHelper.Font_ArialUnicodeMS, 8F));
             }
             table1.AddCell(cell);
 
@@ -131,16 +131,16 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
         /// </summary>
         private string GetSortLevel(Dictionary<string, string> extDatas)
         {
-            List<string> list1 = new List<string>();
-            string q;
-            for (int t = 1; t <= 10; t++)
+            List<string> levels = new List<string>();
+            string level;
+            for (int i = 1; i <= 10; i++)
             {
-                if (extDatas.TryGetValue("sortLevel" + t, out q))
+                if (extDatas.TryGetValue("sortLevel" + i, out level))
                 {
-                    list1.Add(q);
+                    levels.Add(level);
                 }
             }
-            return string.Join(Environment.NewLine, list1);
+            return string.Join(Environment.NewLine, levels);
         }
 
         /// <summary>
@@ -151,20 +151,20 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
         private List<string> GetAddress(Dictionary<string, string> extDatas, HermesAddressType addressType)
         {
             string typeName = addressType.ToString();
-            List<string> list1 = new List<string>();
-            string q;
-            if (extDatas.TryGetValue(typeName + "_title", out q))
+            List<string> lines = new List<string>();
+            string line;
+            if (extDatas.TryGetValue(typeName + "_title", out line))
             {
-                list1.Add(q);
+                lines.Add(line);
             }
-            for (int t = 1; t <= 8; t++)
+            for (int i = 1; i <= 8; i++)
             {
-                if (extDatas.TryGetValue(typeName + "_addressLine" + t, out q))
+                if (extDatas.TryGetValue(typeName + "_addressLine" + i, out line))
                 {
-                    list1.Add(q);
+                    lines.Add(line);
                 }
             }
-            return list1;
+            return lines;
         }
 
 
