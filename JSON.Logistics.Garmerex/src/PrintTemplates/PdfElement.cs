@@ -23,19 +23,19 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
 
         public static PdfElement Create(IElement element, params Rectangle[] checkPositions)
         {
-            PdfElement pdfObj = new PdfElement();
+            PdfElement pdfElement = new PdfElement();
 
             // A null element is rejected at once rather than later during layout.
-            pdfObj.Element = element ?? throw new ArgumentNullException(nameof(element));
+            pdfElement.Element = element ?? throw new ArgumentNullException(nameof(element));
 
             if (checkPositions != null && checkPositions.Length > 0)
             {
                 // The collection wraps the passed array without copying it, so later changes to
                 // the array show through.
-                pdfObj.CheckPositions = new ReadOnlyCollection<Rectangle>(checkPositions);
+                pdfElement.CheckPositions = new ReadOnlyCollection<Rectangle>(checkPositions);
             }
 
-            return pdfObj;
+            return pdfElement;
         }
 
         /// <summary>
