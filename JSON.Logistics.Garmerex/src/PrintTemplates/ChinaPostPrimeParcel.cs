@@ -58,30 +58,30 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
             // sender text is clipped rather than pushing the layout.
             cell = PdfHelper.CreateTableCell(Border.LeftRightBottom, 3, 1, -1);
             cell.FixedHeight = 90;
-            StringBuilder sber = new StringBuilder();
-            sber.AppendLine("From:");
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("From:");
             // The account name from the extension data is shown in brackets after the sender name;
             // an absent key still prints the empty brackets.
-            sber.AppendLine(order.Sender.Name + "(" + GlobalHelper.GetValue(order.ExtDatas, "PostAccountName") + ")");
+            sb.AppendLine(order.Sender.Name + "(" + GlobalHelper.GetValue(order.ExtDatas, "PostAccountName") + ")");
             // Empty street or area still leaves the ", " separator, because string.Join keeps
             // empty and null entries.
-            sber.AppendLine(string.Join(", ", new string[] { order.Sender.Street, order.Sender.Area }));
-            sber.Append(order.Sender.Tel);
-            cell.AddElement(PdfHelper.GetOldParagraph(sber.ToString(), PdfHelper.Font_ArialUnicodeMS, 7));
+            sb.AppendLine(string.Join(", ", new string[] { order.Sender.Street, order.Sender.Area }));
+            sb.Append(order.Sender.Tel);
+            cell.AddElement(PdfHelper.GetOldParagraph(sb.ToString(), PdfHelper.Font_ArialUnicodeMS, 7));
             table.AddCell(cell);
             // Four columns and two rows, taking columns 4 to 7 beside the sender block and the row
             // below it; together with the two-row image above, this gives the rows their fixed
             // column count.
             cell = PdfHelper.CreateTableCell(Border.TopRight, 4, 2, -1);
-            sber = new StringBuilder();
-            sber.AppendLine("Ship To:");
-            sber.AppendLine(order.RName);
+            sb = new StringBuilder();
+            sb.AppendLine("Ship To:");
+            sb.AppendLine(order.RName);
             // A plain comma with no space here, unlike the sender line.
-            sber.AppendLine(string.Join(",", new string[] { order.RStreet, order.RCity, order.RProvince }));
-            sber.AppendLine(order.RCountryEn);
-            sber.AppendLine(order.RPostcode);
-            sber.Append(order.RPhoneAndMobile);
-            cell.AddElement(PdfHelper.GetOldParagraph(sber.ToString(), PdfHelper.Font_ArialUnicodeMS, 9));
+            sb.AppendLine(string.Join(",", new string[] { order.RStreet, order.RCity, order.RProvince }));
+            sb.AppendLine(order.RCountryEn);
+            sb.AppendLine(order.RPostcode);
+            sb.Append(order.RPhoneAndMobile);
+            cell.AddElement(PdfHelper.GetOldParagraph(sb.ToString(), PdfHelper.Font_ArialUnicodeMS, 9));
             table.AddCell(cell);
             #endregion
 
