@@ -19,7 +19,7 @@ namespace JSON.Logistics.Garmerex.PrintTemplates
         /// <summary>
         /// Left null, not empty, when no positions are given, so callers must test for null.
         /// </summary>
-        public System.Collections.ObjectModel.ReadOnlyCollection<Rectangle> CheckPositions { get; private set; }
+        public ReadOnlyCollection<Rectangle> CheckPositions { get; private set; }
 
         public static PdfElement Create(IElement element, params Rectangle[] checkPositions)
         {
